@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlServerCe;
-using DevExpress.XtraGrid.Columns;
 using System.Windows.Forms;
-using System.Data.Entity;
 
 namespace BriraVex
 {

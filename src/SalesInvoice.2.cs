@@ -2,19 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using FrxBillingDataModel;
+using DortalixBillingDataModel;
 using System.Data.Objects;
 using DevExpress.XtraEditors;
-using CentralSetting;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout.Handler;
-using Microsoft;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Data.OleDb;
-using FrxBillingClassLibrary;
 using DevExpress.XtraReports.UI;
 
 namespace BriraVex
@@ -162,15 +155,11 @@ namespace BriraVex
                     // gets text, not decimals.
                     DgvItemDetails.Rows[n].Cells["IAmount"].Value = Convert.ToDecimal(obvar.ItemAmount).ToString("0.00");
                     DgvItemDetails.Rows[n].Cells["INetAmount"].Value = Convert.ToDecimal(obvar.TaxableAmount).ToString("0.00");
-                    // Per-quantity values come from the item entry controls
-                    // (txtDiscountAmtBeforetax, TxtItemAmount, txtQty), not from the quotation
-                    // line, so every row gets the same figures. An empty or non-numeric txtQty
-                    // throws here, and a quantity of zero throws DivideByZeroException. Either
-                    // aborts the loop into the catch, leaving earlier rows added. With Tag 250 and
-                    // Qty 4, IAmountPerQty is "62.50".
-                    DgvItemDetails.Rows[n].Cells["IDiscountBeforeTaxAmtPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(this.txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(this.txtQty.Text)).ToString("0.00");
-                    DgvItemDetails.Rows[n].Cells["IAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(this.TxtItemAmount.Tag) / Convert.ToDecimal(this.txtQty.Text)).ToString("0.00");
-                    DgvItemDetails.Rows[n].Cells["INetAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(this.TxtItemAmount.Text) / Convert.ToDecimal(this.txtQty.Text)).ToString("0.00");
+                    // Per-quantity values are taken from the quotation line, as FillControls takes
+                    // them from the invoice line.
+                    DgvItemDetails.Rows[n].Cells["IDiscountBeforeTaxAmtPerQty"].Value = Convert.ToDecimal(obvar.BeforeTaxDiscountAmountPerQty);
+                    DgvItemDetails.Rows[n].Cells["IAmountPerQty"].Value = Convert.ToDecimal(obvar.ItemAmountPerQty).ToString("0.00");
+                    DgvItemDetails.Rows[n].Cells["INetAmountPerQty"].Value = Convert.ToDecimal(obvar.TaxableAmountPerQty).ToString("0.00");
                 }
 
                 var taxitems = from c in db.tblQuotationTaxesSummaries
@@ -187,6 +176,7 @@ namespace BriraVex
                     DgvCalculationDetail.Rows[n].Cells["LblPer"].Value = taxrow.FieldPer;
                     DgvCalculationDetail.Rows[n].Cells["LblAmount"].Value = taxrow.FieldAmount;
                     DgvCalculationDetail.Rows[n].Cells["LblTaxCode"].Value = taxrow.FieldCode.ToString().Trim();
+                    if (taxrow.FieldCode.Trim() == "-1") lOtherFieldCount++;
                 }
                 // Called after both grids are filled so the extra button is placed using the final
                 // row count.
@@ -299,7 +289,7 @@ namespace BriraVex
             CmbBook.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             this.cmbInvoiceType.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
 
-            FrxDbEntities dbTrnInt = new FrxDbEntities();
+            DortalixDbEntities dbTrnInt = new DortalixDbEntities();
             // Only active books for this form's transaction type are offered.
             var Books = (from c in dbTrnInt.SerialMsts where c.TransactionMode == this.mTransactionType && c.IsActive > 0 select c);
             CmbBook.Properties.Items.Clear();

@@ -20,6 +20,7 @@ namespace BriraVex
         {
             // Cleared first so that calling this again does not stack a second set of rows.
             DgvCalculationDetail.Rows.Clear();
+            lOtherFieldCount = 1;
             try
             {
                 DgvCalculationDetail.Rows.Add();

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views;
 using DevExpress.XtraReports.Parameters;
 
 namespace BriraVex
@@ -182,6 +181,7 @@ namespace BriraVex
 
                     if (lDr == DialogResult.No) return;
                     DgvCalculationDetail.Rows.RemoveAt(lRowIndex);
+                    lOtherFieldCount--;
 
                 }
 

@@ -5,12 +5,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using BriraVex.Properties;
-using FrxBillingDataModel;
+using DortalixBillingDataModel;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraSplashScreen;
 using BriraVex;
 using BriraVex.Forms;
 
@@ -27,7 +25,7 @@ namespace BriraVex
             try
             {
                 // A fresh context per call makes the invoice read see the latest saved values.
-                db = new FrxDbEntities();
+                db = new DortalixDbEntities();
                 tblInvoiceMaster pSalesInvoiceMaster = new tblInvoiceMaster();
                 pSalesInvoiceMaster = db.tblInvoiceMasters.Where(c => c.InvoiceId == s_Invid).FirstOrDefault();
                 // An unknown invoice id does nothing, with no message shown.
@@ -72,7 +70,7 @@ namespace BriraVex
         {
             try
             {
-                db = new FrxDbEntities();
+                db = new DortalixDbEntities();
                 tblInvoiceMaster pSalesInvoiceMaster = new tblInvoiceMaster();
                 pSalesInvoiceMaster = db.tblInvoiceMasters.Where(c => c.InvoiceId == s_Invid).FirstOrDefault();
                 if (pSalesInvoiceMaster == null) { return; }
@@ -119,7 +117,7 @@ namespace BriraVex
         private string InvoiceUpdate()
         {
             SerialMst pSerialMst;
-            using (FrxDbEntities entities = new FrxDbEntities())
+            using (DortalixDbEntities entities = new DortalixDbEntities())
             {
                 // The book lookup runs before the transaction starts; if no SerialMst matches the
                 // book text, pSerialMst is null and the BookId line throws, which rolls back and

@@ -5,11 +5,10 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors;
 using System.Drawing.Imaging;
-using FrxBillingDataModel;
+using DortalixBillingDataModel;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 using System.Data.Common;
-using ExpressBilling;
 
 namespace BriraVex
 {
@@ -24,7 +23,7 @@ namespace BriraVex
         /// </summary>
         private string InvoiceInsert()
         {
-            using (var ObjDb = new FrxDbEntities())
+            using (var ObjDb = new DortalixDbEntities())
             {
                 var ObjSerialMst = from c in ObjDb.SerialMsts where c.TransactionName == CmbBook.Text select c;
                 SerialMst ObjBookName = ObjSerialMst.FirstOrDefault();
@@ -37,8 +36,9 @@ namespace BriraVex
                 try
                 {
                     #region -- BillMaster --
-                    // Runs before txtQuotationNo and its Tag are read into the header below.
-                    GetBillSeries();
+                    // In automatic numbering the number is refreshed before txtQuotationNo and its
+                    // Tag are read into the header below; a manual number is kept as typed.
+                    if (Convert.ToString(pBtnNumberSettings.Tag) == "A") GetBillSeries();
 
                     tblInvoiceMaster objqmst = new tblInvoiceMaster();
                     objqmst.InvoiceNo = txtQuotationNo.Text;
@@ -291,10 +291,9 @@ namespace BriraVex
                                     }
                                     else
                                     {
-                                        // The bill balance subtracts only the previous row's and
-                                        // this row's ReceiveAmount, not a running total of all
-                                        // earlier rows.
-                                        DgvReceiptAdvanceDetail.Rows[i].Cells["BillBalanceAmount"].Value = (Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[i].Cells["BillAmount"].Value) - (Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[i - 1].Cells["ReceiveAmount"].Value) + Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[i].Cells["ReceiveAmount"].Value)));
+                                        // amt still holds the bill less every earlier row's
+                                        // ReceiveAmount, so this is the running bill balance.
+                                        DgvReceiptAdvanceDetail.Rows[i].Cells["BillBalanceAmount"].Value = (amt - Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[i].Cells["ReceiveAmount"].Value));
                                     }
                                     // Lowers the advance left on that receipt by the amount used
                                     // here. In the example above, the 700 receipt keeps 300.
@@ -302,10 +301,12 @@ namespace BriraVex
                                     amt = amt - Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[i].Cells["ReceiveAmount"].Value);
                                 }
                             }
-                            // Writes one ExcessAmtAdjust receipt line per row of the advance grid,
-                            // then stores each receipt's remaining advance as its ExcessAmount.
+                            // Writes one ExcessAmtAdjust receipt line per advance row that pays part
+                            // of this bill, then stores that receipt's remaining advance as its
+                            // ExcessAmount. Rows the bill no longer reached are left alone.
                             for (int Row = 0; Row <= DgvReceiptAdvanceDetail.RowCount - 1; Row++)
                             {
+                                if (Convert.ToInt32(DgvReceiptAdvanceDetail.Rows[Row].Cells["InvoiceId"].Value) != objqmst.InvoiceId) continue;
                                 var ObjReceiptDetails = new tblReceiptDetail();
                                 ObjReceiptDetails.ReceiptMasterId = Convert.ToInt16(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiptMasterId"].Value);
                                 ObjReceiptDetails.SrNo = ObjReceiptDetails.SrNo + 1;

@@ -21,7 +21,7 @@ namespace BriraVex
             {
                 // A saved invoice (PkVal > 0) whose status is anything other than "open" is
                 // locked. New invoices (PkVal 0) skip this check whatever mStatus holds.
-                if (mStatus != "Open".ToLower() && PkVal > 0)
+                if (mStatus.ToLower() != "Open".ToLower() && PkVal > 0)
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("Receipt made of this invoice. So you can not edit it. !"); return false;
                 }

@@ -2,26 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BriraVex.Operations;
 using DortalixBillingDataModel;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraBars;
 using System.Data.SqlServerCe;
 using System.Data.OleDb;
 using System.Data.Objects;
 using DevExpress.XtraReports.UI;
-using DevExpress.DataAccess.Sql;
-using DevExpress.Data.Filtering;
-using DevExpress.Xpo.DB;
-using BriraVex.Masters;
-using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.DataAccess;
 using System.Windows.Forms.Design;
-using DevExpress.XtraReports;
 using System.Transactions;
-using DevExpress.XtraGrid.Views.BandedGrid;
 namespace BriraVex
 {
     public partial class SalesInvoice : Form
@@ -395,6 +384,7 @@ namespace BriraVex
                     // FieldCode is converted with ToString before trimming, so a null code throws
                     // here and stops the rest of the summary rows.
                     DgvCalculationDetail.Rows[j].Cells["LblTaxCode"].Value = (object)ob1.FieldCode.ToString().Trim();
+                    if (ob1.FieldCode.Trim() == "-1") lOtherFieldCount++;
                 }
                 // This runs only after both grids are filled, so the button placement uses the
                 // final row counts and column visibility.

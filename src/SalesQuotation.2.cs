@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraGrid;
-using FrxBillingDataModel;
+using DortalixBillingDataModel;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
-using DevExpress.XtraPrintingLinks;
 
 namespace BriraVex
 {
@@ -174,6 +172,7 @@ namespace BriraVex
 
 
             DgvCalculationDetail.Rows.Clear();
+            lOtherFieldCount = 1;
 
             try
             {
@@ -468,7 +467,7 @@ namespace BriraVex
                 txtUnit.Text = "";
                 ledTaxName.EditValue = null;
 
-                FrxDbEntities dbitm = new FrxDbEntities();
+                DortalixDbEntities dbitm = new DortalixDbEntities();
 
                 itmst = dbitm.ItemMsts.Where(itmmst => itmmst.ItemId == ItemIndex).FirstOrDefault();
 

@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using FrxBillingDataModel;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraReports;
+using DortalixBillingDataModel;
 using DevExpress.XtraReports.UI;
 using Microsoft.Win32;
 using System.Data.OleDb;
@@ -18,9 +15,7 @@ using System.Data.SqlClient;
 using BriraVex.Forms;
 using System.Net.NetworkInformation;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Drawing;
 using System.Data.Objects;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace BriraVex
 {
@@ -218,9 +213,8 @@ namespace BriraVex
                     DialogResult ldDialog = XtraMessageBox.Show("Are You sure want to delete item ?", "Alert", MessageBoxButtons.YesNo);
                     if (ldDialog == System.Windows.Forms.DialogResult.No)
                         return;
-                    // lOtherFieldCount is not decremented here, even though BtnAddExtraLine_Click
-                    // increments it.
                     DgvCalculationDetail.Rows.RemoveAt(i);
+                    lOtherFieldCount--;
                    
                 }
                 SeNewLocationOfAddExtraButton();

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DortalixBillingDataModel;
 using DevExpress.XtraEditors;
-using BriraVex.ProjectClasses;
 using System.Data.OleDb;
-using BriraVex.Reports;
 using System.Data.Common;
 using System.Data.Objects;
 

@@ -4,9 +4,8 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using FrxBillingDataModel;
+using DortalixBillingDataModel;
 using System.Data.SqlServerCe;
 
 namespace BriraVex
@@ -14,7 +13,7 @@ namespace BriraVex
     public partial class SalesQuotation : Form
     {
         #region Declarations
-        FrxDbEntities db = new FrxDbEntities();
+        DortalixDbEntities db = new DortalixDbEntities();
         public int PkVal = 0;
         string mReportPath = Application.StartupPath + "\\Reports\\";
         int lOtherFieldCount = 1;
@@ -301,6 +300,7 @@ namespace BriraVex
                     DgvCalculationDetail.Rows[i].Cells["LblAmount"].Value = objQuotationSummary.FieldAmount;
                     // A null FieldCode throws here. ToString is called on the value before Trim.
                     DgvCalculationDetail.Rows[i].Cells["LblTaxCode"].Value = objQuotationSummary.FieldCode.ToString().Trim();
+                    if (objQuotationSummary.FieldCode.Trim() == "-1") lOtherFieldCount++;
                 }
 
                 // The extra-line button is repositioned only after both grids are filled, so its
