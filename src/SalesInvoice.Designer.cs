@@ -365,12 +365,12 @@ namespace BriraVex
             // 
             // sledCustomerName
             // 
-            this.sledCustomerName.Location = new System.Drawing.Point(85, 5);
+            this.sledCustomerName.Location = new System.Drawing.Point(95, 5);
             this.sledCustomerName.Name = "sledCustomerName";
             this.sledCustomerName.Properties.NullText = "Select Customer";
             this.sledCustomerName.Properties.View = this.sledCustomerNameView;
             this.sledCustomerName.Properties.QueryCloseUp += new System.ComponentModel.CancelEventHandler(this.sledCustomerName_Properties_QueryCloseUp);
-            this.sledCustomerName.Size = new System.Drawing.Size(350, 21);
+            this.sledCustomerName.Size = new System.Drawing.Size(340, 21);
             this.sledCustomerName.TabIndex = 1;
             this.sledCustomerName.KeyDown += new System.Windows.Forms.KeyEventHandler(this.sledCustomerName_KeyDown);
             this.sledCustomerName.KeyUp += new System.Windows.Forms.KeyEventHandler(this.sledCustomerName_KeyUp);
@@ -412,9 +412,9 @@ namespace BriraVex
             // 
             // txtCustomerName
             // 
-            this.txtCustomerName.Location = new System.Drawing.Point(85, 5);
+            this.txtCustomerName.Location = new System.Drawing.Point(95, 5);
             this.txtCustomerName.Name = "txtCustomerName";
-            this.txtCustomerName.Size = new System.Drawing.Size(385, 20);
+            this.txtCustomerName.Size = new System.Drawing.Size(375, 20);
             this.txtCustomerName.TabIndex = 1;
             // 
             // label22
@@ -428,9 +428,9 @@ namespace BriraVex
             // 
             // txtCustomerContactNo
             // 
-            this.txtCustomerContactNo.Location = new System.Drawing.Point(85, 31);
+            this.txtCustomerContactNo.Location = new System.Drawing.Point(95, 31);
             this.txtCustomerContactNo.Name = "txtCustomerContactNo";
-            this.txtCustomerContactNo.Size = new System.Drawing.Size(385, 20);
+            this.txtCustomerContactNo.Size = new System.Drawing.Size(375, 20);
             this.txtCustomerContactNo.TabIndex = 3;
             this.txtCustomerContactNo.Leave += new System.EventHandler(this.txtCustomerContactNo_Leave);
             // 
@@ -445,9 +445,9 @@ namespace BriraVex
             // 
             // txtCustomerAddress
             // 
-            this.txtCustomerAddress.Location = new System.Drawing.Point(85, 57);
+            this.txtCustomerAddress.Location = new System.Drawing.Point(95, 57);
             this.txtCustomerAddress.Name = "txtCustomerAddress";
-            this.txtCustomerAddress.Size = new System.Drawing.Size(385, 20);
+            this.txtCustomerAddress.Size = new System.Drawing.Size(375, 20);
             this.txtCustomerAddress.TabIndex = 5;
             // 
             // label5
@@ -484,9 +484,9 @@ namespace BriraVex
             // 
             this.PnlAvailableBalance.Controls.Add(this.DgvReceiptAdvanceDetail);
             this.PnlAvailableBalance.Controls.Add(this.btnAvailablebalance);
-            this.PnlAvailableBalance.Location = new System.Drawing.Point(510, 100);
+            this.PnlAvailableBalance.Location = new System.Drawing.Point(510, 98);
             this.PnlAvailableBalance.Name = "PnlAvailableBalance";
-            this.PnlAvailableBalance.Size = new System.Drawing.Size(460, 62);
+            this.PnlAvailableBalance.Size = new System.Drawing.Size(460, 88);
             this.PnlAvailableBalance.TabIndex = 22;
             this.PnlAvailableBalance.Visible = false;
             // 
@@ -499,7 +499,7 @@ namespace BriraVex
             this.DgvReceiptAdvanceDetail.Location = new System.Drawing.Point(0, 24);
             this.DgvReceiptAdvanceDetail.Name = "DgvReceiptAdvanceDetail";
             this.DgvReceiptAdvanceDetail.RowHeadersVisible = false;
-            this.DgvReceiptAdvanceDetail.Size = new System.Drawing.Size(460, 38);
+            this.DgvReceiptAdvanceDetail.Size = new System.Drawing.Size(460, 64);
             this.DgvReceiptAdvanceDetail.TabIndex = 1;
             this.DgvReceiptAdvanceDetail.TabStop = false;
             // 
@@ -551,7 +551,7 @@ namespace BriraVex
             this.TabLayOut_ItemDetail.Controls.Add(this.TxtItemAmount, 9, 1);
             this.TabLayOut_ItemDetail.Controls.Add(this.ChkAmountIncludeTax, 10, 1);
             this.TabLayOut_ItemDetail.Controls.Add(this.BtnAdd, 11, 1);
-            this.TabLayOut_ItemDetail.Location = new System.Drawing.Point(10, 165);
+            this.TabLayOut_ItemDetail.Location = new System.Drawing.Point(10, 190);
             this.TabLayOut_ItemDetail.Name = "TabLayOut_ItemDetail";
             this.TabLayOut_ItemDetail.RowCount = 2;
             this.TabLayOut_ItemDetail.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
@@ -732,8 +732,9 @@ namespace BriraVex
             // 
             // BtnAdd
             // 
-            this.BtnAdd.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.BtnAdd.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.BtnAdd.Name = "BtnAdd";
+            this.BtnAdd.Size = new System.Drawing.Size(49, 22);
             this.BtnAdd.TabIndex = 22;
             this.BtnAdd.Text = "Add";
             this.BtnAdd.UseVisualStyleBackColor = true;
@@ -741,7 +742,7 @@ namespace BriraVex
             // 
             // pBtnNewItemEntry
             // 
-            this.pBtnNewItemEntry.Location = new System.Drawing.Point(930, 188);
+            this.pBtnNewItemEntry.Location = new System.Drawing.Point(930, 213);
             this.pBtnNewItemEntry.Name = "pBtnNewItemEntry";
             this.pBtnNewItemEntry.Size = new System.Drawing.Size(30, 23);
             this.pBtnNewItemEntry.TabIndex = 24;
@@ -754,7 +755,7 @@ namespace BriraVex
             // 
             this.PopupItemDescription.Controls.Add(this.label17);
             this.PopupItemDescription.Controls.Add(this.txtItemDescription);
-            this.PopupItemDescription.Location = new System.Drawing.Point(10, 218);
+            this.PopupItemDescription.Location = new System.Drawing.Point(10, 243);
             this.PopupItemDescription.Name = "PopupItemDescription";
             this.PopupItemDescription.Size = new System.Drawing.Size(400, 62);
             this.PopupItemDescription.TabIndex = 25;
@@ -801,13 +802,13 @@ namespace BriraVex
             this.IAmountPerQty,
             this.INetAmountPerQty,
             this.IDiscountBeforeTaxAmtPerQty});
-            this.DgvItemDetails.Location = new System.Drawing.Point(10, 285);
+            this.DgvItemDetails.Location = new System.Drawing.Point(10, 310);
             this.DgvItemDetails.MultiSelect = false;
             this.DgvItemDetails.Name = "DgvItemDetails";
             this.DgvItemDetails.ReadOnly = true;
             this.DgvItemDetails.RowHeadersVisible = false;
             this.DgvItemDetails.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.DgvItemDetails.Size = new System.Drawing.Size(960, 150);
+            this.DgvItemDetails.Size = new System.Drawing.Size(960, 125);
             this.DgvItemDetails.TabIndex = 26;
             this.DgvItemDetails.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvItemDetail_CellContentClick);
             this.DgvItemDetails.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvItemDetail_CellDoubleClick);
@@ -1024,7 +1025,7 @@ namespace BriraVex
             // 
             this.LblName.HeaderText = "Particulars";
             this.LblName.Name = "LblName";
-            this.LblName.Width = 220;
+            this.LblName.Width = 236;
             // 
             // LblPer
             // 

@@ -161,7 +161,6 @@ namespace BriraVex
             this.panel1.Controls.Add(this.sledSalesPerson);
             this.panel1.Controls.Add(this.pBtnNewSalesPerson);
             this.panel1.Controls.Add(this.TabLayOut_ItemDetail);
-            this.panel1.Controls.Add(this.pBtnNewItemEntry);
             this.panel1.Controls.Add(this.PopupItemDescription);
             this.panel1.Controls.Add(this.DgvItemDetails);
             this.panel1.Controls.Add(this.lblNotesRemark);
@@ -320,8 +319,8 @@ namespace BriraVex
             // 
             // TabLayOut_ItemDetail
             // 
-            this.TabLayOut_ItemDetail.ColumnCount = 12;
-            this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 190F));
+            this.TabLayOut_ItemDetail.ColumnCount = 13;
+            this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 180F));
             this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 55F));
             this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 75F));
             this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 55F));
@@ -333,6 +332,7 @@ namespace BriraVex
             this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 50F));
+            this.TabLayOut_ItemDetail.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 40F));
             this.TabLayOut_ItemDetail.Controls.Add(this.LblItemDetail, 0, 0);
             this.TabLayOut_ItemDetail.Controls.Add(this.label7, 1, 0);
             this.TabLayOut_ItemDetail.Controls.Add(this.label8, 2, 0);
@@ -356,19 +356,20 @@ namespace BriraVex
             this.TabLayOut_ItemDetail.Controls.Add(this.TxtItemAmount, 9, 1);
             this.TabLayOut_ItemDetail.Controls.Add(this.ChkAmountIncludeTax, 10, 1);
             this.TabLayOut_ItemDetail.Controls.Add(this.BtnAdd, 11, 1);
+            this.TabLayOut_ItemDetail.Controls.Add(this.pBtnNewItemEntry, 12, 1);
             this.TabLayOut_ItemDetail.Location = new System.Drawing.Point(10, 98);
             this.TabLayOut_ItemDetail.Name = "TabLayOut_ItemDetail";
             this.TabLayOut_ItemDetail.RowCount = 2;
             this.TabLayOut_ItemDetail.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
             this.TabLayOut_ItemDetail.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
-            this.TabLayOut_ItemDetail.Size = new System.Drawing.Size(945, 60);
+            this.TabLayOut_ItemDetail.Size = new System.Drawing.Size(975, 60);
             this.TabLayOut_ItemDetail.TabIndex = 9;
             // 
             // LblItemDetail
             // 
             this.LblItemDetail.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LblItemDetail.Name = "LblItemDetail";
-            this.LblItemDetail.TabIndex = 12;
+            this.LblItemDetail.TabIndex = 13;
             this.LblItemDetail.Text = "Item Name";
             this.LblItemDetail.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -376,7 +377,7 @@ namespace BriraVex
             // 
             this.label7.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label7.Name = "label7";
-            this.label7.TabIndex = 13;
+            this.label7.TabIndex = 14;
             this.label7.Text = "Qty";
             this.label7.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -384,7 +385,7 @@ namespace BriraVex
             // 
             this.label8.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label8.Name = "label8";
-            this.label8.TabIndex = 14;
+            this.label8.TabIndex = 15;
             this.label8.Text = "Rate";
             this.label8.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -392,7 +393,7 @@ namespace BriraVex
             // 
             this.label9.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label9.Name = "label9";
-            this.label9.TabIndex = 15;
+            this.label9.TabIndex = 16;
             this.label9.Text = "Unit";
             this.label9.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -400,7 +401,7 @@ namespace BriraVex
             // 
             this.label10.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label10.Name = "label10";
-            this.label10.TabIndex = 16;
+            this.label10.TabIndex = 17;
             this.label10.Text = "Disc %";
             this.label10.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -408,7 +409,7 @@ namespace BriraVex
             // 
             this.label11.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label11.Name = "label11";
-            this.label11.TabIndex = 17;
+            this.label11.TabIndex = 18;
             this.label11.Text = "Disc Amt";
             this.label11.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -416,7 +417,7 @@ namespace BriraVex
             // 
             this.label12.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label12.Name = "label12";
-            this.label12.TabIndex = 18;
+            this.label12.TabIndex = 19;
             this.label12.Text = "Tax";
             this.label12.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -424,7 +425,7 @@ namespace BriraVex
             // 
             this.label23.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label23.Name = "label23";
-            this.label23.TabIndex = 19;
+            this.label23.TabIndex = 20;
             this.label23.Text = "Disc % After Tax";
             this.label23.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -432,7 +433,7 @@ namespace BriraVex
             // 
             this.label24.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label24.Name = "label24";
-            this.label24.TabIndex = 20;
+            this.label24.TabIndex = 21;
             this.label24.Text = "Disc Amt After Tax";
             this.label24.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -440,7 +441,7 @@ namespace BriraVex
             // 
             this.label13.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label13.Name = "label13";
-            this.label13.TabIndex = 21;
+            this.label13.TabIndex = 22;
             this.label13.Text = "Amount";
             this.label13.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
@@ -448,13 +449,13 @@ namespace BriraVex
             // 
             this.label16.Dock = System.Windows.Forms.DockStyle.Fill;
             this.label16.Name = "label16";
-            this.label16.TabIndex = 22;
+            this.label16.TabIndex = 23;
             this.label16.Text = "Incl. Tax";
             this.label16.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             // 
             // sledItemName
             // 
-            this.sledItemName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.sledItemName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.sledItemName.Name = "sledItemName";
             this.sledItemName.Properties.NullText = "Select Item";
             this.sledItemName.Properties.View = this.gridView2;
@@ -466,7 +467,7 @@ namespace BriraVex
             // 
             // txtQty
             // 
-            this.txtQty.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtQty.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtQty.Name = "txtQty";
             this.txtQty.TabIndex = 1;
             this.txtQty.Text = "1";
@@ -474,7 +475,7 @@ namespace BriraVex
             // 
             // txtRate
             // 
-            this.txtRate.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtRate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtRate.Name = "txtRate";
             this.txtRate.TabIndex = 2;
             this.txtRate.Text = "0";
@@ -482,13 +483,13 @@ namespace BriraVex
             // 
             // txtUnit
             // 
-            this.txtUnit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtUnit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtUnit.Name = "txtUnit";
             this.txtUnit.TabIndex = 3;
             // 
             // txtDiscountPerBeforetax
             // 
-            this.txtDiscountPerBeforetax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtDiscountPerBeforetax.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtDiscountPerBeforetax.Name = "txtDiscountPerBeforetax";
             this.txtDiscountPerBeforetax.TabIndex = 4;
             this.txtDiscountPerBeforetax.Text = "0";
@@ -496,7 +497,7 @@ namespace BriraVex
             // 
             // txtDiscountAmtBeforetax
             // 
-            this.txtDiscountAmtBeforetax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtDiscountAmtBeforetax.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtDiscountAmtBeforetax.Name = "txtDiscountAmtBeforetax";
             this.txtDiscountAmtBeforetax.TabIndex = 5;
             this.txtDiscountAmtBeforetax.Text = "0";
@@ -504,7 +505,7 @@ namespace BriraVex
             // 
             // ledTaxName
             // 
-            this.ledTaxName.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ledTaxName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.ledTaxName.Name = "ledTaxName";
             this.ledTaxName.Properties.NullText = "Select Tax";
             this.ledTaxName.TabIndex = 6;
@@ -513,7 +514,7 @@ namespace BriraVex
             // 
             // txtDiscountPerAfterTax
             // 
-            this.txtDiscountPerAfterTax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtDiscountPerAfterTax.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtDiscountPerAfterTax.Name = "txtDiscountPerAfterTax";
             this.txtDiscountPerAfterTax.TabIndex = 7;
             this.txtDiscountPerAfterTax.Text = "0";
@@ -521,7 +522,7 @@ namespace BriraVex
             // 
             // txtDiscountAmtAfterTax
             // 
-            this.txtDiscountAmtAfterTax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtDiscountAmtAfterTax.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtDiscountAmtAfterTax.Name = "txtDiscountAmtAfterTax";
             this.txtDiscountAmtAfterTax.TabIndex = 8;
             this.txtDiscountAmtAfterTax.Text = "0";
@@ -529,7 +530,7 @@ namespace BriraVex
             // 
             // TxtItemAmount
             // 
-            this.TxtItemAmount.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.TxtItemAmount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.TxtItemAmount.Name = "TxtItemAmount";
             this.TxtItemAmount.ReadOnly = true;
             this.TxtItemAmount.TabIndex = 9;
@@ -539,7 +540,8 @@ namespace BriraVex
             // 
             // ChkAmountIncludeTax
             // 
-            this.ChkAmountIncludeTax.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ChkAmountIncludeTax.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.ChkAmountIncludeTax.AutoSize = true;
             this.ChkAmountIncludeTax.Name = "ChkAmountIncludeTax";
             this.ChkAmountIncludeTax.TabIndex = 10;
             this.ChkAmountIncludeTax.UseVisualStyleBackColor = true;
@@ -557,10 +559,10 @@ namespace BriraVex
             // 
             // pBtnNewItemEntry
             // 
-            this.pBtnNewItemEntry.Location = new System.Drawing.Point(958, 129);
+            this.pBtnNewItemEntry.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.pBtnNewItemEntry.Name = "pBtnNewItemEntry";
             this.pBtnNewItemEntry.Size = new System.Drawing.Size(28, 24);
-            this.pBtnNewItemEntry.TabIndex = 10;
+            this.pBtnNewItemEntry.TabIndex = 12;
             this.pBtnNewItemEntry.TabStop = false;
             this.pBtnNewItemEntry.Text = "+";
             this.pBtnNewItemEntry.UseVisualStyleBackColor = true;
@@ -573,7 +575,7 @@ namespace BriraVex
             this.PopupItemDescription.Location = new System.Drawing.Point(10, 160);
             this.PopupItemDescription.Name = "PopupItemDescription";
             this.PopupItemDescription.Size = new System.Drawing.Size(500, 48);
-            this.PopupItemDescription.TabIndex = 11;
+            this.PopupItemDescription.TabIndex = 10;
             // 
             // label17
             // 
@@ -624,7 +626,7 @@ namespace BriraVex
             this.DgvItemDetails.RowHeadersVisible = false;
             this.DgvItemDetails.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.DgvItemDetails.Size = new System.Drawing.Size(978, 150);
-            this.DgvItemDetails.TabIndex = 12;
+            this.DgvItemDetails.TabIndex = 11;
             this.DgvItemDetails.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvItemDetail_CellContentClick);
             this.DgvItemDetails.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvItemDetail_CellDoubleClick);
             this.DgvItemDetails.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvItemDetail_KeyDown);
@@ -634,14 +636,14 @@ namespace BriraVex
             this.ISrNo.HeaderText = "Sr No";
             this.ISrNo.Name = "ISrNo";
             this.ISrNo.ReadOnly = true;
-            this.ISrNo.Width = 45;
+            this.ISrNo.Width = 40;
             // 
             // IItemName
             // 
             this.IItemName.HeaderText = "Item Name";
             this.IItemName.Name = "IItemName";
             this.IItemName.ReadOnly = true;
-            this.IItemName.Width = 180;
+            this.IItemName.Width = 160;
             // 
             // IItemCode
             // 
@@ -655,49 +657,49 @@ namespace BriraVex
             this.IItemDesc.HeaderText = "Description";
             this.IItemDesc.Name = "IItemDesc";
             this.IItemDesc.ReadOnly = true;
-            this.IItemDesc.Width = 180;
+            this.IItemDesc.Width = 140;
             // 
             // IQty
             // 
             this.IQty.HeaderText = "Qty";
             this.IQty.Name = "IQty";
             this.IQty.ReadOnly = true;
-            this.IQty.Width = 60;
+            this.IQty.Width = 50;
             // 
             // IRate
             // 
             this.IRate.HeaderText = "Rate";
             this.IRate.Name = "IRate";
             this.IRate.ReadOnly = true;
-            this.IRate.Width = 80;
+            this.IRate.Width = 70;
             // 
             // IUnit
             // 
             this.IUnit.HeaderText = "Unit";
             this.IUnit.Name = "IUnit";
             this.IUnit.ReadOnly = true;
-            this.IUnit.Width = 60;
+            this.IUnit.Width = 50;
             // 
             // IDiscountBeforeTaxPer
             // 
             this.IDiscountBeforeTaxPer.HeaderText = "Disc %";
             this.IDiscountBeforeTaxPer.Name = "IDiscountBeforeTaxPer";
             this.IDiscountBeforeTaxPer.ReadOnly = true;
-            this.IDiscountBeforeTaxPer.Width = 60;
+            this.IDiscountBeforeTaxPer.Width = 50;
             // 
             // IDiscountBeforeTaxAmt
             // 
             this.IDiscountBeforeTaxAmt.HeaderText = "Disc Amt";
             this.IDiscountBeforeTaxAmt.Name = "IDiscountBeforeTaxAmt";
             this.IDiscountBeforeTaxAmt.ReadOnly = true;
-            this.IDiscountBeforeTaxAmt.Width = 70;
+            this.IDiscountBeforeTaxAmt.Width = 60;
             // 
             // ITaxName
             // 
             this.ITaxName.HeaderText = "Tax";
             this.ITaxName.Name = "ITaxName";
             this.ITaxName.ReadOnly = true;
-            this.ITaxName.Width = 110;
+            this.ITaxName.Width = 100;
             // 
             // ITaxCode
             // 
@@ -711,35 +713,35 @@ namespace BriraVex
             this.IDiscountAfterTaxPer.HeaderText = "Disc % After Tax";
             this.IDiscountAfterTaxPer.Name = "IDiscountAfterTaxPer";
             this.IDiscountAfterTaxPer.ReadOnly = true;
-            this.IDiscountAfterTaxPer.Width = 60;
+            this.IDiscountAfterTaxPer.Width = 50;
             // 
             // IDiscountAfterTaxAmt
             // 
             this.IDiscountAfterTaxAmt.HeaderText = "Disc Amt After Tax";
             this.IDiscountAfterTaxAmt.Name = "IDiscountAfterTaxAmt";
             this.IDiscountAfterTaxAmt.ReadOnly = true;
-            this.IDiscountAfterTaxAmt.Width = 70;
+            this.IDiscountAfterTaxAmt.Width = 60;
             // 
             // IAmtIncludeTax
             // 
             this.IAmtIncludeTax.HeaderText = "Incl. Tax";
             this.IAmtIncludeTax.Name = "IAmtIncludeTax";
             this.IAmtIncludeTax.ReadOnly = true;
-            this.IAmtIncludeTax.Width = 60;
+            this.IAmtIncludeTax.Width = 50;
             // 
             // IAmount
             // 
             this.IAmount.HeaderText = "Amount";
             this.IAmount.Name = "IAmount";
             this.IAmount.ReadOnly = true;
-            this.IAmount.Width = 90;
+            this.IAmount.Width = 80;
             // 
             // INetAmount
             // 
             this.INetAmount.HeaderText = "Net Amount";
             this.INetAmount.Name = "INetAmount";
             this.INetAmount.ReadOnly = true;
-            this.INetAmount.Width = 90;
+            this.INetAmount.Width = 80;
             // 
             // IDiscountBeforeTaxAmtPerQty
             // 
@@ -776,7 +778,7 @@ namespace BriraVex
             this.txtCustomerNotes.Location = new System.Drawing.Point(10, 390);
             this.txtCustomerNotes.Name = "txtCustomerNotes";
             this.txtCustomerNotes.Size = new System.Drawing.Size(570, 100);
-            this.txtCustomerNotes.TabIndex = 13;
+            this.txtCustomerNotes.TabIndex = 12;
             // 
             // LblTermsConditions
             // 
@@ -792,7 +794,7 @@ namespace BriraVex
             this.txtTermsAndConditions.Location = new System.Drawing.Point(10, 516);
             this.txtTermsAndConditions.Name = "txtTermsAndConditions";
             this.txtTermsAndConditions.Size = new System.Drawing.Size(570, 100);
-            this.txtTermsAndConditions.TabIndex = 14;
+            this.txtTermsAndConditions.TabIndex = 13;
             // 
             // DgvCalculationDetail
             // 
@@ -808,7 +810,7 @@ namespace BriraVex
             this.DgvCalculationDetail.Name = "DgvCalculationDetail";
             this.DgvCalculationDetail.RowHeadersVisible = false;
             this.DgvCalculationDetail.Size = new System.Drawing.Size(380, 95);
-            this.DgvCalculationDetail.TabIndex = 15;
+            this.DgvCalculationDetail.TabIndex = 14;
             this.DgvCalculationDetail.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvCalculationDetail_CellContentClick);
             this.DgvCalculationDetail.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvCalculationDetail_CellEndEdit);
             this.DgvCalculationDetail.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvCalculationDetail_CellEnter);
@@ -830,7 +832,7 @@ namespace BriraVex
             // 
             this.lblAmount.HeaderText = "Amount";
             this.lblAmount.Name = "lblAmount";
-            this.lblAmount.Width = 115;
+            this.lblAmount.Width = 118;
             // 
             // LblTaxCode
             // 
@@ -845,7 +847,7 @@ namespace BriraVex
             this.BtnAddExtraLine.Location = new System.Drawing.Point(608, 467);
             this.BtnAddExtraLine.Name = "BtnAddExtraLine";
             this.BtnAddExtraLine.Size = new System.Drawing.Size(380, 26);
-            this.BtnAddExtraLine.TabIndex = 16;
+            this.BtnAddExtraLine.TabIndex = 15;
             this.BtnAddExtraLine.Click += new System.EventHandler(this.BtnAddExtraLine_Click);
             // 
             // button1
@@ -904,10 +906,10 @@ namespace BriraVex
             // 
             // BtnClear
             // 
-            this.BtnClear.Location = new System.Drawing.Point(96, 10);
+            this.BtnClear.Location = new System.Drawing.Point(182, 10);
             this.BtnClear.Name = "BtnClear";
             this.BtnClear.Size = new System.Drawing.Size(80, 26);
-            this.BtnClear.TabIndex = 1;
+            this.BtnClear.TabIndex = 2;
             this.BtnClear.Text = "Clear";
             this.BtnClear.UseVisualStyleBackColor = true;
             this.BtnClear.Visible = false;
@@ -915,10 +917,10 @@ namespace BriraVex
             // 
             // BtnClose
             // 
-            this.BtnClose.Location = new System.Drawing.Point(182, 10);
+            this.BtnClose.Location = new System.Drawing.Point(96, 10);
             this.BtnClose.Name = "BtnClose";
             this.BtnClose.Size = new System.Drawing.Size(80, 26);
-            this.BtnClose.TabIndex = 2;
+            this.BtnClose.TabIndex = 1;
             this.BtnClose.Text = "Close";
             this.BtnClose.UseVisualStyleBackColor = true;
             this.BtnClose.Click += new System.EventHandler(this.BtnClose_Click);

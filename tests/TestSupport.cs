@@ -20,7 +20,7 @@ namespace BriraVex.Tests
     public static class Ui
     {
         static readonly BlockingCollection<Action> mQueue = new BlockingCollection<Action>();
-        static readonly string mOutDir = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
+        static readonly string mOutDir = Path.GetDirectoryName(new Uri(typeof(Ui).Assembly.CodeBase).LocalPath);
 
         static Ui()
         {

@@ -88,9 +88,9 @@ namespace BriraVex.Forms
         private object[] GetLookupValues(string pColumn)
         {
             DataTable ldtbl = new DataTable();
-            SqlCeCommand cmd = new SqlCeCommand("SELECT DISTINCT [" + pColumn + "] FROM tblInvoiceMaster WHERE [" + pColumn + "] IS NOT NULL ORDER BY 1", CommonFunction.CommanSqlCeConnection);
-            SqlCeDataAdapter da = new SqlCeDataAdapter(cmd);
-            da.Fill(ldtbl);
+            using (SqlCeCommand cmd = new SqlCeCommand("SELECT DISTINCT [" + pColumn + "] FROM tblInvoiceMaster WHERE [" + pColumn + "] IS NOT NULL ORDER BY 1", CommonFunction.CommanSqlCeConnection))
+            using (SqlCeDataAdapter da = new SqlCeDataAdapter(cmd))
+                da.Fill(ldtbl);
             return ldtbl.Rows.Cast<DataRow>().Select(r => (object)Convert.ToString(r[0])).ToArray();
         }
 
@@ -107,10 +107,12 @@ namespace BriraVex.Forms
                     string lStrValue = ldInput is DateEdit
                         ? ((DateEdit)ldInput).DateTime.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
                         : ldInput.Text;
-                    SqlCeCommand cmd = new SqlCeCommand("INSERT OR REPLACE INTO ReportParameter (Name, Value) VALUES (@Name, @Value)", lConnection);
-                    cmd.Parameters.AddWithValue("@Name", (string)ldInput.Tag);
-                    cmd.Parameters.AddWithValue("@Value", lStrValue);
-                    cmd.ExecuteNonQuery();
+                    using (SqlCeCommand cmd = new SqlCeCommand("INSERT OR REPLACE INTO ReportParameter (Name, Value) VALUES (@Name, @Value)", lConnection))
+                    {
+                        cmd.Parameters.AddWithValue("@Name", (string)ldInput.Tag);
+                        cmd.Parameters.AddWithValue("@Value", lStrValue);
+                        cmd.ExecuteNonQuery();
+                    }
                 }
             }
             finally
