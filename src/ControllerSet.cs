@@ -32,9 +32,6 @@ namespace BriraVex
         {
             if (e.KeyCode != Keys.Enter || e.Modifiers != Keys.None || e.Handled)
                 return;
-            // An open drop-down takes Enter to pick its row; the next Enter moves on.
-            if (sender is ComboBox && ((ComboBox)sender).DroppedDown)
-                return;
 
             Control lCtrl = (Control)sender;
             e.SuppressKeyPress = true;

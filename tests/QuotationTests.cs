@@ -24,6 +24,7 @@ namespace BriraVex.Tests
         {
             Ui.Ctl<SearchLookUpEdit>(f, "sledItemName").EditValue = itemId;
             Ui.Ctl<TextEdit>(f, "txtQty").Text = qty;
+            f.ActiveControl = Ui.Ctl<TextEdit>(f, "txtQty");
             f.ActiveControl = Ui.Ctl<Button>(f, "BtnAdd");
             Ui.Pump();
         }
@@ -155,6 +156,170 @@ namespace BriraVex.Tests
                 lNo.Text = "QT-1";
                 Dialogs.Message("Duplicate Quotation Number.", DialogResult.OK);
                 Ui.Leave(lNo, Ui.Ctl<TextEdit>(f, "txtReferenceNo"));
+                Dialogs.AllAnswered();
+            });
+        }
+
+        [Fact]
+        public void MastersAreAddedFromTheEntryDialogsAndPickedAtOnce()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                SearchLookUpEdit lCustomer = Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName");
+                lCustomer.Focus();
+                lCustomer.Text = "Zeta Ltd";
+                Dialogs.Form<CustomerEntry>(d =>
+                {
+                    Assert.Equal("Zeta Ltd", d.txtCustomerName.Text);
+                    Assert.True(d.txtCustomerName.ReadOnly);
+                    Ui.Ctl<SimpleButton>(d, "BtnSave").PerformClick();
+                });
+                Ui.Leave(lCustomer, Ui.Ctl<TextEdit>(f, "txtReferenceNo"));
+                Assert.Equal(2, Convert.ToInt32(lCustomer.EditValue));
+                Assert.Equal("Zeta Ltd", lCustomer.Text);
+
+                Dialogs.Form<ItemEntry>(d =>
+                {
+                    Ui.Ctl<TextEdit>(d, "txtItemName").Text = "Lamp";
+                    Ui.Ctl<TextEdit>(d, "txtPrice").Text = "200";
+                    Ui.Ctl<SimpleButton>(d, "BtnSave").PerformClick();
+                });
+                Ui.Raise(Ui.Ctl<SearchLookUpEdit>(f, "sledItemName"), "OnKeyDown", new KeyEventArgs(Keys.F12));
+                Ui.Ctl<SearchLookUpEdit>(f, "sledItemName").EditValue = 3;
+                Assert.Equal("200", Ui.Ctl<TextEdit>(f, "txtRate").Text);
+
+                Dialogs.Form<TaxEntry>(d =>
+                {
+                    Ui.Ctl<TextEdit>(d, "txtTaxName").Text = "GST 10";
+                    CheckedListBox lMembers = Ui.Ctl<CheckedListBox>(d, "chklstGroupTaxes");
+                    lMembers.SetItemChecked(0, true);
+                    lMembers.SetItemChecked(1, true);
+                    Ui.Ctl<SimpleButton>(d, "BtnSave").PerformClick();
+                });
+                Ui.Raise(Ui.Ctl<LookUpEdit>(f, "ledTaxName"), "OnKeyDown", new KeyEventArgs(Keys.F12));
+                Ui.Ctl<LookUpEdit>(f, "ledTaxName").EditValue = 5;
+                f.ActiveControl = Ui.Ctl<Button>(f, "BtnAdd");
+                Ui.Pump();
+                Assert.Equal(new[] { "Sub Total=200.00", "VAT 5=10.00", "CGST 9=18.00", "Round Off=0.00", "Total Amount=228.00" }, TaxRows(f));
+                Dialogs.AllAnswered();
+            });
+        }
+
+        [Fact]
+        public void SavedQuotationIsPreviewedOrPrinted()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                string lShown = null;
+                Dialogs.Form<BriraVex.Forms.ReportViewer>(v => { lShown = v.ReportViewer_Dx.Text; v.Close(); });
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName").EditValue = 1;
+                AddItem(f, 1, "2");
+                Ui.Ctl<SimpleButton>(f, "BtnSave").PerformClick();
+                Assert.Contains("QT-1", lShown);
+                Assert.Contains("Rupees Two Hundred Ten Only", lShown);
+
+                Ui.SetSetting("EnablePrintPreViewQuotatonAfterSave", "0");
+                SalesQuotation p = Ui.Show(new SalesQuotation());
+                Ui.Ctl<SearchLookUpEdit>(p, "sledCustomerName").EditValue = 1;
+                AddItem(p, 1, "1");
+                Dialogs.Message("Kindly check default printer not set.", DialogResult.OK);
+                Ui.Ctl<SimpleButton>(p, "BtnSave").PerformClick();
+                Dialogs.AllAnswered();
+            });
+        }
+
+        [Fact]
+        public void SettingsDecideRoundOffAndItemDiscount()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                Ui.Sql("UPDATE ItemMst SET Price = 10.55 WHERE ItemId = 1");
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                AddItem(f, 1, "1");
+                Assert.Equal(new[] { "Sub Total=10.55", "VAT 5=0.53", "Round Off=-0.08", "Total Amount=11.00" }, TaxRows(f));
+                Assert.True(Ui.Ctl<TextEdit>(f, "txtDiscountPerBeforetax").Enabled);
+
+                Ui.SetSetting("EnableRoundOff", "0");
+                Ui.SetSetting("ApplyDiscountPerItem", "0");
+                Ui.SetSetting("ApplyDiscountTotalAmount", "1");
+                SalesQuotation g = Ui.Show(new SalesQuotation());
+                AddItem(g, 1, "1");
+                Assert.Equal(11.08m, Total(g));
+                Assert.False(Ui.Ctl<TextEdit>(g, "txtDiscountPerBeforetax").Enabled);
+                Assert.False(Ui.Ctl<DataGridView>(g, "DgvItemDetails").Columns["IDiscountBeforeTaxPer"].Visible);
+            });
+        }
+
+        [Fact]
+        public void ItemAmountTakesTheDiscountAndTaxIncludedPrice()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                Ui.Sql("UPDATE ItemMst SET Price = 50 WHERE ItemId = 1");
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                Ui.Ctl<SearchLookUpEdit>(f, "sledItemName").EditValue = 1;
+                Ui.Ctl<TextEdit>(f, "txtQty").Text = "2";
+                Ui.Ctl<TextEdit>(f, "txtDiscountPerBeforetax").Text = "10";
+                Assert.Equal("90", Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text);
+                f.ActiveControl = Ui.Ctl<Button>(f, "BtnAdd");
+                Ui.Pump();
+                Assert.Equal(new[] { "Sub Total=90.00", "VAT 5=4.50", "Round Off=-0.50", "Total Amount=94.00" }, TaxRows(f));
+
+                Ui.Sql("UPDATE ItemMst SET Price = 1180, PriceIncludeTax = '1', TaxId = 4 WHERE ItemId = 2");
+                Ui.Ctl<SearchLookUpEdit>(f, "sledItemName").EditValue = 2;
+                Assert.True(Ui.Ctl<CheckEdit>(f, "ChkAmountIncludeTax").Checked);
+                Assert.Equal(1000m, Convert.ToDecimal(Ui.Ctl<TextEdit>(f, "TxtItemAmount").Tag));
+            });
+        }
+
+        static void AddExtraLine(Form f, decimal amount)
+        {
+            Ui.Ctl<Panel>(f, "BtnAddExtraLine");
+            Ui.Raise(Ui.Ctl<Panel>(f, "BtnAddExtraLine"), "OnClick", EventArgs.Empty);
+            DataGridView g = Ui.Ctl<DataGridView>(f, "DgvCalculationDetail");
+            int i = g.Rows.Count - 3;
+            g.Rows[i].Cells["LblName"].Value = "Freight";
+            g.Rows[i].Cells["lblAmount"].Value = amount;
+            Ui.Raise(g, "OnCellEndEdit", new DataGridViewCellEventArgs(2, i));
+        }
+
+        [Fact]
+        public void ExtraLinesAddToTheTotalAndTaxesAreNotCountedTwice()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName").EditValue = 1;
+                AddItem(f, 1, "1");
+                AddExtraLine(f, 50);
+                Assert.Equal(155m, Total(f));
+                AddItem(f, 1, "1");
+                Assert.Equal(new[] { "Sub Total=200.00", "VAT 5=10.00", "Freight=50.00", "Round Off=0.00", "Total Amount=260.00" }, TaxRows(f));
+
+                DataGridView g = Ui.Ctl<DataGridView>(f, "DgvCalculationDetail");
+                g.CurrentCell = g.Rows[2].Cells["LblName"];
+                Dialogs.Message("Are You sure want to delete item ?", DialogResult.Yes);
+                Ui.Raise(g, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                AddItem(f, 1, "1");
+                Assert.Equal(315m, Total(f));
+
+                AddExtraLine(f, 50);
+                Ui.Ctl<CheckEdit>(f, "ChkPrintAfterSave").Checked = false;
+                Ui.Ctl<SimpleButton>(f, "BtnSave").PerformClick();
+                AddItem(f, 1, "1");
+                AddItem(f, 1, "1");
+                Assert.Equal(210m, Total(f));
+
+                SalesQuotation e = Ui.Show(new SalesQuotation { PkVal = 1, mStatus = "Open" });
+                AddItem(e, 1, "1");
+                Assert.Equal(new[] { "Sub Total=400.00", "VAT 5=20.00", "Freight=50.00", "Round Off=0.00", "Total Amount=470.00" }, TaxRows(e));
                 Dialogs.AllAnswered();
             });
         }

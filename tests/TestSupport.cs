@@ -112,6 +112,15 @@ namespace BriraVex.Tests
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
+        /// <summary>Raises a control's event the way the control itself does (OnKeyDown, OnCellEndEdit, ...).</summary>
+        public static void Raise(Control c, string onMethod, EventArgs e)
+        {
+            MethodInfo m = c.GetType().GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null);
+            try { m.Invoke(c, new object[] { e }); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+            Pump();
+        }
+
         /// <summary>Moves the focus away from a control, so its Leave handler runs as a user's tab would.</summary>
         public static void Leave(Control from, Control to)
         {

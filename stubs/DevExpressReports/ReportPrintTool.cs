@@ -18,10 +18,11 @@ namespace DevExpress.XtraReports.UI
         }
 
         /// <summary>Prints the report's text to the named printer, on the report's paper kind and
-        /// orientation, page after page.</summary>
+        /// orientation, as many lines a page as fit between its margins.</summary>
         public void Print(string printerName)
         {
-            string lStrRest = mReport.GetDocumentText();
+            string[] lLines = mReport.GetDocumentText().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            int lNextLine = 0;
             using (PrintDocument ldDocument = new PrintDocument())
             using (Font ldFont = new Font(FontFamily.GenericMonospace, 10))
             {
@@ -37,12 +38,22 @@ namespace DevExpress.XtraReports.UI
                 }
                 ldDocument.PrintPage += (sender, e) =>
                 {
-                    int lCharsFitted;
-                    int lLinesFilled;
-                    e.Graphics.MeasureString(lStrRest, ldFont, e.MarginBounds.Size, StringFormat.GenericTypographic, out lCharsFitted, out lLinesFilled);
-                    e.Graphics.DrawString(lStrRest.Substring(0, lCharsFitted), ldFont, Brushes.Black, e.MarginBounds, StringFormat.GenericTypographic);
-                    lStrRest = lStrRest.Substring(lCharsFitted);
-                    e.HasMorePages = lStrRest.Length > 0 && lCharsFitted > 0;
+                    // The page's bounds are in hundredths of an inch; Mono's printing graphics draws
+                    // in points whatever its PageUnit says, so there they are scaled to points.
+                    float lUnitsPerInch = Type.GetType("Mono.Runtime") != null ? 72f : 100f;
+                    float lScale = lUnitsPerInch / 100f;
+                    RectangleF lBounds = new RectangleF(e.MarginBounds.Left * lScale, e.MarginBounds.Top * lScale, e.MarginBounds.Width * lScale, e.MarginBounds.Height * lScale);
+                    float lLineHeight = ldFont.GetHeight(lUnitsPerInch);
+                    float lTop = lBounds.Top;
+                    e.Graphics.SetClip(lBounds);
+                    do
+                    {
+                        e.Graphics.DrawString(lLines[lNextLine], ldFont, Brushes.Black, lBounds.Left, lTop);
+                        lTop += lLineHeight;
+                        lNextLine++;
+                    }
+                    while (lNextLine < lLines.Length && lTop + lLineHeight <= lBounds.Bottom);
+                    e.HasMorePages = lNextLine < lLines.Length;
                 };
                 ldDocument.Print();
             }
