@@ -104,11 +104,10 @@ namespace BriraVex.Forms
             }
             else if (mListType == ListInvoice)
             {
-                // SalesInvoice allows editing only while mStatus is "open" in lower case.
                 ShowChild(new SalesInvoice
                 {
                     PkVal = Convert.ToInt32(ldrv["InvoiceId"]),
-                    mStatus = Convert.ToString(ldrv["ReceiveStatus"]).ToLower()
+                    mStatus = Convert.ToString(ldrv["ReceiveStatus"])
                 });
             }
         }

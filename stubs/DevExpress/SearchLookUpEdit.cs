@@ -66,6 +66,8 @@ namespace DevExpress.XtraEditors
                 OnEditValueChanged();
         }
 
+        /// <summary>Raises QueryCloseUp once per opening or typing; then the list shows all rows
+        /// again.</summary>
         private void RaiseQueryCloseUp()
         {
             if (!mCloseUpPending)
@@ -73,6 +75,9 @@ namespace DevExpress.XtraEditors
             mCloseUpPending = false;
             Properties.RaiseQueryCloseUp(this);
             Properties.View.IsFocusedView = false;
+            Properties.View.FindFilterText = "";
+            if (Items.Count != mRows.Count)
+                FillItems();
         }
 
         #endregion
@@ -111,9 +116,6 @@ namespace DevExpress.XtraEditors
         {
             RaiseQueryCloseUp();
             base.OnDropDownClosed(e);
-            // After a pick the list shows all rows again.
-            if (string.IsNullOrEmpty(Properties.View.FindFilterText) && Items.Count != mRows.Count)
-                FillItems();
         }
 
         protected override void OnLeave(EventArgs e)

@@ -45,7 +45,6 @@ namespace DevExpress.XtraReports.UI
                     RectangleF lBounds = new RectangleF(e.MarginBounds.Left * lScale, e.MarginBounds.Top * lScale, e.MarginBounds.Width * lScale, e.MarginBounds.Height * lScale);
                     float lLineHeight = ldFont.GetHeight(lUnitsPerInch);
                     float lTop = lBounds.Top;
-                    e.Graphics.SetClip(lBounds);
                     do
                     {
                         e.Graphics.DrawString(lLines[lNextLine], ldFont, Brushes.Black, lBounds.Left, lTop);
