@@ -48,8 +48,6 @@ namespace BriraVex
                 this.isDiscountAfterTax = row.isDiscountAfterTax;
                 this.isDiscountBeforeTax = row.isDiscountBeforeTax;
                 this.LblBillAmount.Text = Convert.ToString(row.BillAmount);
-                this.txtQuotationNo.Tag = row.QuotationNumber;
-                this.pBtnNumberSettings.Tag = row.SeriesMode;
 
                 if (this.txtCustomerNotes.Tag.ToString().Trim() == "True")
                 {

@@ -296,12 +296,12 @@ namespace BriraVex
                                InvoiceNo = "",
                                InvoiceId = 0,
                                InvoiceDate = DateTime.Now,
-                               BillAmount = 0,
+                               BillAmount = 0m,
                                ReceiveAmount = p.ExcessAmount,
                                DiscountAmount = 0,
                                ReceivedAmount = 0,
                                DueAmount = 0,
-                               BillBalanceAmount = 0,
+                               BillBalanceAmount = 0m,
                                ReceiptBalanceAmount = p.ExcessAmount
                            }).ToList();
 

@@ -186,6 +186,7 @@ namespace BriraVex
                     // Bill amount is parsed from the label text, so the label must hold a plain
                     // number in the current culture or the whole update rolls back.
                     Invoice.BillAmount = Convert.ToDecimal(LblBillAmount.Text);
+                    Invoice.DueAmount = Invoice.BillAmount - (Invoice.ReceivedAmount ?? 0);
                     Invoice.SeriesMode = pBtnNumberSettings.Tag.ToString();
                     Invoice.DueDays = Convert.ToInt16(txtDueDays.Text);
 

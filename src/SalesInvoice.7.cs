@@ -71,6 +71,9 @@ namespace BriraVex
                 txtDueDays.Text = "0";
                 CmbBook.Enabled = true;
                 PnlAvailableBalance.Visible = false;
+                btnAvailablebalance.Tag = "0";
+                mQuotationId = 0;
+                cmbInvoiceType.Enabled = true;
                 LblHead.Text = "New Invoice";
                 BtnClear.Visible = false;
                 PkVal = 0;
