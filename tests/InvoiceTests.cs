@@ -138,29 +138,29 @@ namespace BriraVex.Tests
         {
             Ui.Run(() =>
             {
-                ServiceAndAdvances("(1, 1, 600, 600), (2, 1, 700.5, 700.5), (3, 1, 500, 500)");
+                ServiceAndAdvances("(1, 1, 300, 300), (2, 1, 300.5, 300.5), (3, 1, 500, 500)");
                 SalesInvoice f = NewInvoice("Credit");
                 Customer(f, 1);
                 Assert.True(Ui.Ctl<Panel>(f, "PnlAvailableBalance").Visible);
-                Assert.Contains("1800.5", Ui.Ctl<SimpleButton>(f, "btnAvailablebalance").Text);
+                Assert.Contains("1100.5", Ui.Ctl<SimpleButton>(f, "btnAvailablebalance").Text);
                 QuotationTests.AddItem(f, 3, "1");
                 Dialogs.Message("Do you want auto adjust", DialogResult.Yes);
                 Save(f);
-                Assert.Equal("0|300.5|500", S(new DortalixDbEntities().tblReceiptMasters.OrderBy(r => r.ReceiptId).ToList().Select(r => (object)r.ExcessAmount).ToArray()));
+                Assert.Equal("0|0|100.5", S(new DortalixDbEntities().tblReceiptMasters.OrderBy(r => r.ReceiptId).ToList().Select(r => (object)r.ExcessAmount).ToArray()));
 
                 Customer(f, 1);
-                Assert.Contains("800.5", Ui.Ctl<SimpleButton>(f, "btnAvailablebalance").Text);
+                Assert.Contains("100.5", Ui.Ctl<SimpleButton>(f, "btnAvailablebalance").Text);
                 QuotationTests.AddItem(f, 3, "1");
                 Dialogs.Message("Do you want auto adjust", DialogResult.Yes);
                 Save(f);
                 Dialogs.AllAnswered();
 
                 DortalixDbEntities db = new DortalixDbEntities();
-                Assert.Equal(new[] { "Received|1000|0|2", "Received Partially|800.5|199.5|3" }, db.tblInvoiceMasters.OrderBy(m => m.InvoiceId).ToList()
+                Assert.Equal(new[] { "Received|1000|0|3", "Received Partially|100.5|899.5|3" }, db.tblInvoiceMasters.OrderBy(m => m.InvoiceId).ToList()
                     .Select(m => S(m.ReceiveStatus, m.ReceivedAmount, m.DueAmount, m.ReceiptId)));
                 Assert.All(db.tblReceiptMasters.ToList(), r => Assert.Equal(0m, r.ExcessAmount));
                 // Receipt, invoice, amount taken, bill balance after it (running: issue 11, fault 4a), to the paisa.
-                Assert.Equal(new[] { "1|1|600|400", "2|1|400|0", "2|2|300.5|699.5", "3|2|500|199.5" }, db.tblReceiptDetails.OrderBy(d => d.ReceiptDetailId).ToList()
+                Assert.Equal(new[] { "1|1|300|700", "2|1|300.5|399.5", "3|1|399.5|0", "3|2|100.5|899.5" }, db.tblReceiptDetails.OrderBy(d => d.ReceiptDetailId).ToList()
                     .Select(d => S(d.ReceiptMasterId, d.InvoiceId, d.ReceiveAmount, d.BalanceAmount)));
             });
         }
@@ -362,6 +362,36 @@ namespace BriraVex.Tests
                 QuotationTests.AddItem(p, 1, "1");
                 Dialogs.Message("Kindly check default printer not set.", DialogResult.OK);
                 Save(p, true);
+                Dialogs.AllAnswered();
+            });
+        }
+        [Fact]
+        public void ExtraLinesAreCountedOnceAfterDeleteSaveAndLoad()
+        {
+            Ui.Run(() =>
+            {
+                QuotationTests.Masters();
+                SalesInvoice f = NewInvoice("Credit");
+                Customer(f, 1);
+                QuotationTests.AddItem(f, 1, "1");
+                QuotationTests.AddExtraLine(f, 50);
+                DataGridView g = Ui.Ctl<DataGridView>(f, "DgvCalculationDetail");
+                g.CurrentCell = g.Rows[2].Cells["LblName"];
+                Dialogs.Message("Are You sure want to delete item ?", DialogResult.Yes);
+                Ui.Raise(g, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                QuotationTests.AddItem(f, 1, "1");
+                Assert.Equal(210m, QuotationTests.Total(f));
+
+                QuotationTests.AddExtraLine(f, 50);
+                Save(f);
+                Customer(f, 1);
+                QuotationTests.AddItem(f, 1, "1");
+                QuotationTests.AddItem(f, 1, "1");
+                Assert.Equal(210m, QuotationTests.Total(f));
+
+                SalesInvoice e = Ui.Show(new SalesInvoice { PkVal = 1, mStatus = "Open" });
+                QuotationTests.AddItem(e, 1, "1");
+                Assert.Equal(365m, QuotationTests.Total(e));
                 Dialogs.AllAnswered();
             });
         }

@@ -67,7 +67,7 @@ namespace BriraVex.Tests
             return f;
         }
 
-        static decimal Total(Form f)
+        internal static decimal Total(Form f)
         {
             DataGridView g = Ui.Ctl<DataGridView>(f, "DgvCalculationDetail");
             return Convert.ToDecimal(g.Rows[g.Rows.Count - 1].Cells["lblAmount"].Value);
@@ -278,9 +278,8 @@ namespace BriraVex.Tests
             });
         }
 
-        static void AddExtraLine(Form f, decimal amount)
+        internal static void AddExtraLine(Form f, decimal amount)
         {
-            Ui.Ctl<Panel>(f, "BtnAddExtraLine");
             Ui.Raise(Ui.Ctl<Panel>(f, "BtnAddExtraLine"), "OnClick", EventArgs.Empty);
             DataGridView g = Ui.Ctl<DataGridView>(f, "DgvCalculationDetail");
             int i = g.Rows.Count - 3;
