@@ -180,6 +180,25 @@ namespace BriraVex.Tests
                 Assert.Equal(2, Convert.ToInt32(lCustomer.EditValue));
                 Assert.Equal("Zeta Ltd", lCustomer.Text);
 
+                Dialogs.Form<CustomerEntry>(d =>
+                {
+                    Dialogs.Message("Kindly enter customer name.!", DialogResult.OK);
+                    Ui.Ctl<SimpleButton>(d, "BtnSave").PerformClick();
+                    Assert.True(d.Visible);
+                    d.Close();
+                });
+                Ui.Ctl<Button>(f, "pBtnNewCustomer").PerformClick();
+                Assert.Equal(2, new DortalixDbEntities().CustomerMsts.Count());
+
+                Dialogs.Form<SalesPersonEntry>(d =>
+                {
+                    Ui.Ctl<TextEdit>(d, "txtSalesPersonName").Text = "Meena";
+                    Ui.Ctl<SimpleButton>(d, "BtnSave").PerformClick();
+                });
+                Ui.Ctl<Button>(f, "pBtnNewSalesPerson").PerformClick();
+                Ui.Ctl<SearchLookUpEdit>(f, "sledSalesPerson").EditValue = 2;
+                Assert.Equal("Meena", Ui.Ctl<SearchLookUpEdit>(f, "sledSalesPerson").Text);
+
                 Dialogs.Form<ItemEntry>(d =>
                 {
                     Ui.Ctl<TextEdit>(d, "txtItemName").Text = "Lamp";

@@ -189,7 +189,8 @@ namespace BriraVex.Tests
                 if (e != null)
                 {
                     mExpected.Remove(e);
-                    e.Act(f);
+                    // Acted on after this tick, so dialogs the act opens are answered in turn.
+                    f.BeginInvoke(new Action(() => e.Act(f)));
                 }
                 else
                 {
