@@ -334,7 +334,7 @@ namespace BriraVex
 
 
                                 // The invoice is read back and its ReceivedAmount is added to once
-                                // per grid row. DueAmount is recomputed each time as BillAmount
+                                // per row written. DueAmount is recomputed each time as BillAmount
                                 // minus ReceivedAmount. ReceiptId ends up pointing at the last row
                                 // processed.
                                 var ObjInvMaster1 = from c in ObjDb.tblInvoiceMasters where c.InvoiceId == objqmst.InvoiceId select c;
