@@ -255,8 +255,8 @@ namespace BriraVex
         private void sledCustomerName_Leave(object sender, EventArgs e)
         {
             // Typed text that matches no customer opens the customer entry form prefilled with
-            // that name. The highest CustomerId is then assumed to be the customer just created
-            // and is selected.
+            // that name. The highest CustomerId is the customer just created there, and is selected
+            // when it was saved; the typed name, kept as the prompt, gives way to the prompt again.
             if (sledCustomerName.EditValue == null && sledCustomerName.Text.ToLower() != "Select Customer".ToLower())
             {
                 string lsrCustomerBarCode = sledCustomerName.Text;
@@ -265,9 +265,11 @@ namespace BriraVex
                 objFrm.txtCustomerName.ReadOnly = true;
                 objFrm.ShowDialog();
                 CmFun.FunFillSearchLookUpEditFromCustomerEntityObject(sledCustomerName);
+                sledCustomerName.Properties.NullText = "Select Customer";
 
                 var lPkVal = db.CustomerMsts.Max(p => p.CustomerId);
-                sledCustomerName.EditValue = lPkVal;
+                if (objFrm.DialogResult == DialogResult.OK)
+                    sledCustomerName.EditValue = lPkVal;
 
                 sledCustomerName.Focus();
                 objFrm.Dispose();

@@ -1020,6 +1020,14 @@ namespace BriraVex
             this.DgvCalculationDetail.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvCalculationDetail_CellEndEdit);
             this.DgvCalculationDetail.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvCalculationDetail_CellEnter);
             this.DgvCalculationDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DgvCalculationDetail_KeyDown);
+            // Mono parses an edited cell by the type of the value it holds (an extra line's amount
+            // starts as the Int32 0), where the framework keeps an untyped column's text: the amount
+            // is edited as text, so a value with decimals is taken.
+            this.DgvCalculationDetail.CellBeginEdit += (s, e) =>
+            {
+                if (e.ColumnIndex == this.lblAmount.Index)
+                    this.DgvCalculationDetail[e.ColumnIndex, e.RowIndex].Value = System.Convert.ToString(this.DgvCalculationDetail[e.ColumnIndex, e.RowIndex].Value);
+            };
             // 
             // LblName
             // 

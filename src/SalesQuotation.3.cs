@@ -299,11 +299,12 @@ namespace BriraVex
                 ldForm.ShowDialog();
 
                 CmFun.FunFillSearchLookUpEditFromCustomerEntityObject(sledCustomerName);
-                // The customer with the highest CustomerId is taken to be the one just created. If
-                // the dialog was cancelled, the existing customer with the highest id gets
-                // selected.
+                // The typed name, kept as the prompt, gives way to the prompt again. The customer
+                // with the highest CustomerId is the one just created; a cancelled dialog selects none.
+                sledCustomerName.Properties.NullText = "Select Customer";
                 int ldcustomerid = db.CustomerMsts.Max(p => p.CustomerId);
-                sledCustomerName.EditValue = ldcustomerid; ;
+                if (ldForm.DialogResult == DialogResult.OK)
+                    sledCustomerName.EditValue = ldcustomerid; ;
                 sledCustomerName.Focus();
                 ldForm.Dispose();
             }

@@ -341,5 +341,43 @@ namespace BriraVex.Tests
                 Dialogs.AllAnswered();
             });
         }
+
+        [Fact]
+        public void TypedExtraAmountCountsAndATypedCustomerIsNotOfferedAgain()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                Ui.SetSetting("EnableRoundOff", "0");
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                AddItem(f, 1, "1");
+                Ui.Raise(Ui.Ctl<Panel>(f, "BtnAddExtraLine"), "OnClick", EventArgs.Empty);
+                DataGridView g = Ui.Ctl<DataGridView>(f, "DgvCalculationDetail");
+                g.CurrentCell = g.Rows[g.Rows.Count - 3].Cells["lblAmount"];
+                g.BeginEdit(true);
+                g.EditingControl.Text = "275.50";
+                g.EndEdit();
+                Assert.Equal(380.50m, Total(f));
+
+                SearchLookUpEdit lCustomer = Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName");
+                TextEdit lReference = Ui.Ctl<TextEdit>(f, "txtReferenceNo");
+                lCustomer.Focus();
+                lCustomer.Text = "Zeta Ltd";
+                Dialogs.Form<CustomerEntry>(d => Ui.Ctl<SimpleButton>(d, "BtnSave").PerformClick());
+                Ui.Leave(lCustomer, lReference);
+                Ui.Ctl<CheckEdit>(f, "ChkPrintAfterSave").Checked = false;
+                Ui.Ctl<SimpleButton>(f, "BtnSave").PerformClick();
+                Ui.Leave(lCustomer, lReference);
+                Dialogs.AllAnswered();
+
+                lCustomer.Focus();
+                lCustomer.Text = "Nobody";
+                Dialogs.Form<CustomerEntry>(d => d.Close());
+                Ui.Leave(lCustomer, lReference);
+                Assert.Null(lCustomer.EditValue);
+                Assert.Equal(2, new DortalixDbEntities().CustomerMsts.Count());
+                Dialogs.AllAnswered();
+            });
+        }
     }
 }
