@@ -355,6 +355,9 @@ namespace BriraVex.Tests
                 Assert.Contains("Invoice Preview", lShown);
                 Assert.Contains("Invoice No: INV-1", lShown);
                 Assert.Contains("Rupees One Thousand Three Hundred Ninety Only", lShown);
+                Assert.Matches(@"Desk .* 1000\.00", lShown);
+                Assert.Matches(@"CGST 9 .* 90\.00", lShown);
+                Assert.Matches(@"Total Amount .* 1390\.00", lShown);
 
                 Ui.SetSetting("EnablePrintPreViewInvoiceAfterSave", "0");
                 SalesInvoice p = NewInvoice("Credit");

@@ -240,6 +240,9 @@ namespace BriraVex.Tests
                 Ui.Ctl<SimpleButton>(f, "BtnSave").PerformClick();
                 Assert.Contains("QT-1", lShown);
                 Assert.Contains("Rupees Two Hundred Ten Only", lShown);
+                Assert.Matches(@"Pen .* 200\.00", lShown);
+                Assert.Matches(@"VAT 5 .* 10\.00", lShown);
+                Assert.Matches(@"Total Amount .* 210\.00", lShown);
 
                 Ui.SetSetting("EnablePrintPreViewQuotatonAfterSave", "0");
                 SalesQuotation p = Ui.Show(new SalesQuotation());

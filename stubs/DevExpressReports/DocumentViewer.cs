@@ -20,7 +20,7 @@ namespace DevExpress.XtraPrinting.Preview
             Font = new Font(FontFamily.GenericMonospace, 10);
         }
 
-        /// <summary>The document shown; an XtraReport shows its text with the parameter values put in.</summary>
+        /// <summary>The document shown; an XtraReport shows its text with its rows and parameter values put in.</summary>
         public object DocumentSource
         {
             get { return mDocumentSource; }
