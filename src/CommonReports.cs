@@ -30,18 +30,59 @@ namespace BriraVex
             lreportform.ShowDialog();
             DortalixBillingDataModel.DortalixDbEntities lContext = new DortalixBillingDataModel.DortalixDbEntities();
             System.Data.Objects.ObjectSet<DortalixBillingDataModel.tblInvoiceMaster> abc = lContext.tblInvoiceMasters;
-            // Loads every invoice row before converting to a DataTable.
+            // Loads every invoice row; after OK only those of the chosen days (both whole), customer
+            // and book are converted to a DataTable, an empty customer or book meaning all.
             List<DortalixBillingDataModel.tblInvoiceMaster> lInvoiceMaster = abc.Select(c => c).ToList();
+            if (lreportform.DialogResult == DialogResult.OK)
+            {
+                DateTime ldFromDate = Convert.ToDateTime(GetReportParameter("@Date_FromDate"));
+                DateTime ldToDate = Convert.ToDateTime(GetReportParameter("@Date_ToDate"));
+                string lStrCustomer = GetReportParameter("@Lkp_CustomerName");
+                string lStrBook = GetReportParameter("@Lkp_BookName");
+                lInvoiceMaster.RemoveAll(c => c.Date == null || c.Date.Value.Date < ldFromDate || c.Date.Value.Date > ldToDate
+                    || (lStrCustomer != "" && c.CustomerName != lStrCustomer) || (lStrBook != "" && c.BookName != lStrBook));
+            }
             ldtbl = lInvoiceMaster.EntityToDataTable();
             return ldtbl;
         }
 
-        public static void LedgerStatementReport()
+        /// <summary>The value the parameters dialog stored for a parameter.</summary>
+        private static string GetReportParameter(string pStrName)
+        {
+            using (SqlCeCommand cmd = new SqlCeCommand("SELECT Value FROM ReportParameter WHERE Name = @Name", CommonFunction.CommanSqlCeConnection))
+            {
+                cmd.Parameters.AddWithValue("@Name", pStrName);
+                CommonFunction.CommanSqlCeConnection.Open();
+                try
+                {
+                    return Convert.ToString(cmd.ExecuteScalar());
+                }
+                finally
+                {
+                    CommonFunction.CommanSqlCeConnection.Close();
+                }
+            }
+        }
+
+        // The chosen customer's invoices (debit) and the receipt lines paying them (credit), in date order.
+        private const string LedgerStatementQuery =
+            "SELECT * FROM (SELECT Date, 'Invoice' AS Particulars, InvoiceNo AS No, BillAmount AS Debit, 0 AS Credit FROM tblInvoiceMaster " +
+            "WHERE CustomerName = @Lkp_CustomerName UNION ALL " +
+            "SELECT r.ReceiveDate, 'Receipt', CAST(r.ReceiptNumber AS TEXT), 0, d.ReceiveAmount FROM tblReceiptDetail d " +
+            "JOIN tblReceiptMaster r ON r.ReceiptId = d.ReceiptMasterId JOIN tblInvoiceMaster i ON i.InvoiceId = d.InvoiceId " +
+            "WHERE i.CustomerName = @Lkp_CustomerName) WHERE date(Date) BETWEEN @Date_FromDate AND @Date_ToDate ORDER BY Date, Particulars";
+
+        public static DataTable LedgerStatementReport()
         {
             string lstrPrameters = "@Date_FromDate,@Date_ToDate,@Lkp_CustomerName";
             BriraVex.Forms.ReportsParametersForm lreportform = new BriraVex.Forms.ReportsParametersForm();
             lreportform.mParameterslist = lstrPrameters;
+            lreportform.mQuerystring = LedgerStatementQuery;
             lreportform.ShowDialog();
+            DataTable ldtbl = new DataTable();
+            if (lreportform.DialogResult == DialogResult.OK)
+                new SqlCeDataAdapter(new SqlCeCommand(lStrQuery, CommonFunction.CommanSqlCeConnection)).Fill(ldtbl);
+            return ldtbl;
         }
 
         public static DataTable ShowReports()
@@ -77,13 +118,15 @@ namespace BriraVex
 
         public static DataTable CustomerOutStandingReport()
         {
-            // Always shows the dialog and passes no pivot settings. Query errors reach the caller.
+            // Always shows the dialog and passes no pivot settings; the query, its parameters read
+            // back from the dialog's values, runs after OK only. Query errors reach the caller.
             BriraVex.Forms.ReportsParametersForm lreportform = new BriraVex.Forms.ReportsParametersForm();
             lreportform.mParameterslist = lStrParameters;
             lreportform.mQuerystring = lStrQuery;
             lreportform.mConditionsString = lStrConditions;
             lreportform.ShowDialog();
             DataTable ldtbl = new DataTable();
+            if (lreportform.DialogResult != DialogResult.OK) return ldtbl;
             SqlCeCommand cmdItem = new SqlCeCommand(lStrQuery, CommonFunction.CommanSqlCeConnection);
             SqlCeDataAdapter da = new SqlCeDataAdapter(cmdItem);
             da.Fill(ldtbl);

@@ -22,7 +22,7 @@ namespace BriraVex
             "DueAmount, ReceiveStatus FROM tblInvoiceMaster ORDER BY InvoiceId";
         private const string CustomerOutstandingQuery =
             "SELECT CustomerName, SUM(BillAmount) AS BillAmount, SUM(ReceivedAmount) AS ReceivedAmount, " +
-            "SUM(DueAmount) AS DueAmount FROM tblInvoiceMaster GROUP BY CustomerName";
+            "SUM(DueAmount) AS DueAmount FROM tblInvoiceMaster WHERE date(Date) <= @Date_ToDate GROUP BY CustomerName";
 
         private MenuStrip mnuMain;
         public ToolStripMenuItem mnuTransactions;
@@ -101,12 +101,13 @@ namespace BriraVex
 
         public void mnuLedgerStatement_Click(object sender, EventArgs e)
         {
-            CommonReports.LedgerStatementReport();
+            DataTable ldtbl = CommonReports.LedgerStatementReport();
+            new ReportGrid("Ledger Statement", ldtbl) { MdiParent = this }.Show();
         }
 
         public void mnuCustomerOutstanding_Click(object sender, EventArgs e)
         {
-            CommonReports.lStrParameters = "";
+            CommonReports.lStrParameters = "@Date_ToDate";
             CommonReports.lStrConditions = "";
             CommonReports.lStrQuery = CustomerOutstandingQuery;
             DataTable ldtbl = CommonReports.CustomerOutStandingReport();

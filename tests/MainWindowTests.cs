@@ -37,9 +37,27 @@ namespace BriraVex.Tests
 
         static void Invoices()
         {
-            Ui.Sql("INSERT INTO tblInvoiceMaster (InvoiceNo, InvoiceType, BookName, CustomerName, BillAmount, ReceivedAmount, DueAmount, ReceiveStatus) VALUES " +
-                   "('INV-1', 'Cash', 'Invoice', 'Acme Traders', 100, 100, 0, 'Received'), ('INV-2', 'Credit', 'Invoice', 'Acme Traders', 200, 50, 150, 'Open'), " +
-                   "('INV-3', 'Credit', 'Invoice', 'Beta''s Shop', 300, 0, 300, 'Open')");
+            Ui.Sql("INSERT INTO tblInvoiceMaster (InvoiceNo, InvoiceType, BookName, Date, CustomerName, BillAmount, ReceivedAmount, DueAmount, ReceiveStatus) VALUES " +
+                   "('INV-1', 'Cash', 'Invoice', '2026-03-10 09:00:00', 'Acme Traders', 100, 100, 0, 'Received'), ('INV-2', 'Credit', 'Invoice', '2026-03-12 15:30:00', 'Acme Traders', 200, 50, 150, 'Open'), " +
+                   "('INV-3', 'Credit', 'Export', '2026-03-12 11:00:00', 'Beta''s Shop', 300, 30, 270, 'Open'), ('INV-4', 'Credit', 'Export', '2026-03-14 10:00:00', 'Acme Traders', 400, 0, 400, 'Open')");
+        }
+
+        /// <summary>Answers the next parameters dialog: its inputs in order (a date, or a lookup's value; null leaves it), then OK.</summary>
+        static void Ask(params object[] values)
+        {
+            Dialogs.Form<ReportsParametersForm>(d =>
+            {
+                Control[] lInputs = d.Controls.Cast<Control>().Where(c => c.Tag is string).ToArray();
+                for (int i = 0; i < values.Length && i < lInputs.Length; i++)
+                    if (values[i] is DateTime) ((DateEdit)lInputs[i]).DateTime = (DateTime)values[i];
+                    else if (values[i] != null) ((ComboBoxEdit)lInputs[i]).SelectedItem = values[i];
+                Ui.Ctl<SimpleButton>(d, "BtnOk").PerformClick();
+            });
+        }
+
+        static string[] Cells(ReportGrid g, params string[] columns)
+        {
+            return Rows(g).Rows.Cast<DataRow>().Select(x => string.Join(" ", columns.Select(c => Convert.ToString(x[c])))).ToArray();
         }
 
         [Fact]
@@ -107,6 +125,9 @@ namespace BriraVex.Tests
                 i.Close();
                 Ui.Pump();
                 Assert.Equal("Invoiced", Rows(ql).Rows[0]["Status"]);
+                Dialogs.Message("Already made invoice of this quotation", DialogResult.OK);
+                ql.btnMakeInvoice.PerformClick();
+                Assert.Empty(m.MdiChildren.OfType<SalesInvoice>());
 
                 Menu(m, "Invoices");
                 ReportGrid il = Child<ReportGrid>(m);
@@ -129,25 +150,34 @@ namespace BriraVex.Tests
             Ui.Run(() =>
             {
                 Invoices();
+                Ui.Sql("INSERT INTO tblReceiptMaster (ReceiptNumber, ReceiveDate) VALUES (1, '2026-03-10 09:00:00'), (2, '2026-03-13 10:00:00'), (3, '2026-03-11 10:00:00');" +
+                       "INSERT INTO tblReceiptDetail (ReceiptMasterId, InvoiceId, ReceiveAmount) VALUES (1, 1, 100), (2, 2, 50), (3, 3, 30)");
                 MDI m = Main();
-                Dialogs.Form<ReportsParametersForm>(d => Ui.Ctl<SimpleButton>(d, "BtnOk").PerformClick());
+                Ask(new DateTime(2026, 3, 11), new DateTime(2026, 3, 12), "Acme Traders");
                 Menu(m, "Sale Register");
                 ReportGrid r = Child<ReportGrid>(m);
                 Assert.Equal("Sale Register", r.Text);
-                Assert.Equal(new[] { "INV-1", "INV-2", "INV-3" }, Rows(r).Rows.Cast<DataRow>().Select(x => (string)x["InvoiceNo"]));
+                Assert.Equal(new[] { "INV-2" }, Cells(r, "InvoiceNo"));
+                Ask(new DateTime(2026, 3, 12), new DateTime(2026, 3, 12), null, "Invoice");
+                Menu(m, "Sale Register");
+                Assert.Equal(new[] { "INV-2" }, Cells(Child<ReportGrid>(m), "InvoiceNo"));
+                Dialogs.Form<ReportsParametersForm>(d => Ui.Ctl<SimpleButton>(d, "BtnCancel").PerformClick());
+                Menu(m, "Sale Register");
+                Assert.Equal(new[] { "INV-1", "INV-2", "INV-3", "INV-4" }, Cells(Child<ReportGrid>(m), "InvoiceNo"));
 
-                bool lLedgerShown = false;
-                Dialogs.Form<ReportsParametersForm>(d => { lLedgerShown = d.Controls.OfType<DateEdit>().Count() == 2; d.Close(); });
+                Ask(new DateTime(2026, 3, 10), new DateTime(2026, 3, 13), "Acme Traders");
                 Menu(m, "Ledger Statement");
-                Assert.True(lLedgerShown);
+                ReportGrid l = Child<ReportGrid>(m);
+                Assert.Equal("Ledger Statement", l.Text);
+                Assert.Equal(new[] { "10/03 Invoice INV-1 100 0", "10/03 Receipt 1 0 100", "12/03 Invoice INV-2 200 0", "13/03 Receipt 2 0 50" },
+                    Rows(l).Rows.Cast<DataRow>().Select(x => Convert.ToDateTime(x["Date"]).ToString("dd/MM") + " " + x["Particulars"] + " " + x["No"] + " " + x["Debit"] + " " + x["Credit"]));
 
-                Dialogs.Form<ReportsParametersForm>(d => Ui.Ctl<SimpleButton>(d, "BtnOk").PerformClick());
+                Ask(new DateTime(2026, 3, 12));
                 Menu(m, "Customer Outstanding");
                 Dialogs.AllAnswered();
                 ReportGrid o = Child<ReportGrid>(m);
                 Assert.Equal("Customer Outstanding", o.Text);
-                Assert.Equal(new[] { "Acme Traders 300 150 150", "Beta's Shop 300 0 300" },
-                    Rows(o).Rows.Cast<DataRow>().Select(x => x["CustomerName"] + " " + x["BillAmount"] + " " + x["ReceivedAmount"] + " " + x["DueAmount"]));
+                Assert.Equal(new[] { "Acme Traders 300 150 150", "Beta's Shop 300 30 270" }, Cells(o, "CustomerName", "BillAmount", "ReceivedAmount", "DueAmount"));
             });
         }
 
@@ -172,7 +202,7 @@ namespace BriraVex.Tests
 
                 CommonReports.lStrQuery = lQuery;
                 Dialogs.Form<ReportsParametersForm>(d => Ui.Ctl<SimpleButton>(d, "BtnCancel").PerformClick());
-                Assert.Equal(3, CommonReports.ShowReports().Rows.Count);
+                Assert.Equal(4, CommonReports.ShowReports().Rows.Count);
                 Assert.Equal(lQuery, CommonReports.lStrQuery);
                 Dialogs.AllAnswered();
             });

@@ -112,11 +112,13 @@ namespace BriraVex.Forms
             }
         }
 
-        /// <summary>Opens a new invoice filled from the selected quotation.</summary>
+        /// <summary>Opens a new invoice filled from the selected quotation; an Invoiced one is refused.</summary>
         public void btnMakeInvoice_Click(object sender, EventArgs e)
         {
             DataRowView ldrv = SelectedRow();
             if (ldrv == null) return;
+            if (Convert.ToString(ldrv["Status"]) == "Invoiced")
+            { DevExpress.XtraEditors.XtraMessageBox.Show("Already made invoice of this quotation. So you can not make it again. !"); return; }
             ShowChild(new SalesInvoice { mQuotationId = Convert.ToInt32(ldrv["QuotationId"]) });
         }
         #endregion

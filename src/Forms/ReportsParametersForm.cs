@@ -13,7 +13,9 @@ namespace BriraVex.Forms
 {
     /// <summary>
     /// Asks for the values of a report's parameters (mParameterslist, comma-separated): @Date_X a
-    /// date, @Lkp_X one of the values of column X of tblInvoiceMaster, others text. OK stores the
+    /// date (stored as its day, yyyy-MM-dd, while the program stores dates with a time: conditions
+    /// compare date(column) with it, so a From..To range takes both whole days), @Lkp_X one of the
+    /// values of column X of tblInvoiceMaster, others text. OK stores the
     /// values in ReportParameter and, for a query report, leaves in CommonReports.lStrQuery the query
     /// with its conditions, each parameter read back from ReportParameter.
     /// </summary>
