@@ -25,23 +25,22 @@ namespace BriraVex
             string lstrPrameters = "@Date_FromDate,@Date_ToDate,@Lkp_CustomerName,@Lkp_BookName";
             BriraVex.Forms.ReportsParametersForm lreportform = new BriraVex.Forms.ReportsParametersForm();
             lreportform.mParameterslist = lstrPrameters;
-            // ShowDialog blocks until the dialog closes, and the load below runs however it was
-            // closed.
+            // ShowDialog blocks until the dialog closes; after Cancel the report has no rows.
             lreportform.ShowDialog();
+            lreportform.Dispose();
+            if (lreportform.DialogResult != DialogResult.OK) return ldtbl;
             DortalixBillingDataModel.DortalixDbEntities lContext = new DortalixBillingDataModel.DortalixDbEntities();
             System.Data.Objects.ObjectSet<DortalixBillingDataModel.tblInvoiceMaster> abc = lContext.tblInvoiceMasters;
-            // Loads every invoice row; after OK only those of the chosen days (both whole), customer
-            // and book are converted to a DataTable, an empty customer or book meaning all.
+            // Loads every invoice row; only those of the chosen days (both whole), customer and book
+            // are converted to a DataTable, an empty customer or book meaning all.
             List<DortalixBillingDataModel.tblInvoiceMaster> lInvoiceMaster = abc.Select(c => c).ToList();
-            if (lreportform.DialogResult == DialogResult.OK)
-            {
-                DateTime ldFromDate = Convert.ToDateTime(GetReportParameter("@Date_FromDate"));
-                DateTime ldToDate = Convert.ToDateTime(GetReportParameter("@Date_ToDate"));
-                string lStrCustomer = GetReportParameter("@Lkp_CustomerName");
-                string lStrBook = GetReportParameter("@Lkp_BookName");
-                lInvoiceMaster.RemoveAll(c => c.Date == null || c.Date.Value.Date < ldFromDate || c.Date.Value.Date > ldToDate
-                    || (lStrCustomer != "" && c.CustomerName != lStrCustomer) || (lStrBook != "" && c.BookName != lStrBook));
-            }
+            lContext.Dispose();
+            DateTime ldFromDate = Convert.ToDateTime(GetReportParameter("@Date_FromDate"));
+            DateTime ldToDate = Convert.ToDateTime(GetReportParameter("@Date_ToDate"));
+            string lStrCustomer = GetReportParameter("@Lkp_CustomerName");
+            string lStrBook = GetReportParameter("@Lkp_BookName");
+            lInvoiceMaster.RemoveAll(c => c.Date == null || c.Date.Value.Date < ldFromDate || c.Date.Value.Date > ldToDate
+                || (lStrCustomer != "" && c.CustomerName != lStrCustomer) || (lStrBook != "" && c.BookName != lStrBook));
             ldtbl = lInvoiceMaster.EntityToDataTable();
             return ldtbl;
         }
@@ -79,6 +78,7 @@ namespace BriraVex
             lreportform.mParameterslist = lstrPrameters;
             lreportform.mQuerystring = LedgerStatementQuery;
             lreportform.ShowDialog();
+            lreportform.Dispose();
             DataTable ldtbl = new DataTable();
             if (lreportform.DialogResult == DialogResult.OK)
                 new SqlCeDataAdapter(new SqlCeCommand(lStrQuery, CommonFunction.CommanSqlCeConnection)).Fill(ldtbl);
@@ -100,6 +100,7 @@ namespace BriraVex
                     lreportform.mPivotScript = lStrPivotScript;
                     lreportform.mIsPivot = lStrIsPivot;
                     lreportform.ShowDialog();
+                    lreportform.Dispose();
                 }
 
                 SqlCeCommand cmdItem = new SqlCeCommand(lStrQuery, CommonFunction.CommanSqlCeConnection);
@@ -111,8 +112,9 @@ namespace BriraVex
             }
             catch (Exception eS)
             {
+                MessageBox.Show(eS.Message);
             }
-            // Any error is swallowed, so an empty table may mean either no rows or a failed query.
+            // A failed query is shown to the user, and the table stays empty.
             return ldtbl;
         }
 
@@ -125,6 +127,7 @@ namespace BriraVex
             lreportform.mQuerystring = lStrQuery;
             lreportform.mConditionsString = lStrConditions;
             lreportform.ShowDialog();
+            lreportform.Dispose();
             DataTable ldtbl = new DataTable();
             if (lreportform.DialogResult != DialogResult.OK) return ldtbl;
             SqlCeCommand cmdItem = new SqlCeCommand(lStrQuery, CommonFunction.CommanSqlCeConnection);

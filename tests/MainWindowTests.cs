@@ -163,7 +163,7 @@ namespace BriraVex.Tests
                 Assert.Equal(new[] { "INV-2" }, Cells(Child<ReportGrid>(m), "InvoiceNo"));
                 Dialogs.Form<ReportsParametersForm>(d => Ui.Ctl<SimpleButton>(d, "BtnCancel").PerformClick());
                 Menu(m, "Sale Register");
-                Assert.Equal(new[] { "INV-1", "INV-2", "INV-3", "INV-4" }, Cells(Child<ReportGrid>(m), "InvoiceNo"));
+                Assert.Equal(0, Rows(Child<ReportGrid>(m)).Rows.Count);
 
                 Ask(new DateTime(2026, 3, 10), new DateTime(2026, 3, 13), "Acme Traders");
                 Menu(m, "Ledger Statement");
@@ -204,6 +204,11 @@ namespace BriraVex.Tests
                 Dialogs.Form<ReportsParametersForm>(d => Ui.Ctl<SimpleButton>(d, "BtnCancel").PerformClick());
                 Assert.Equal(4, CommonReports.ShowReports().Rows.Count);
                 Assert.Equal(lQuery, CommonReports.lStrQuery);
+
+                CommonReports.lStrParameters = "";
+                CommonReports.lStrQuery = "SELECT InvoiceNo FROM NoSuchTable";
+                Dialogs.Message("no such table: NoSuchTable", DialogResult.OK);
+                Assert.Equal(0, CommonReports.ShowReports().Rows.Count);
                 Dialogs.AllAnswered();
             });
         }
