@@ -224,13 +224,16 @@ namespace BriraVex
 
         /// <summary>
         /// Works out one line's amount from the entry boxes and pushes the result on through
-        /// CalculateIncludeVatAmt. Every box must hold a number, so an empty or non-numeric box
-        /// throws here. With qty 2 and rate 50 the base is 100, and a 10% before-tax discount gives
-        /// 10, so the amount is 90.
+        /// CalculateIncludeVatAmt. A box cleared while a new value is typed holds no number yet, so
+        /// nothing is worked out until it does; a non-numeric box throws here. With qty 2 and rate
+        /// 50 the base is 100, and a 10% before-tax discount gives 10, so the amount is 90.
         /// </summary>
         private void CalculateItemAmount()
         {
             double d_BAmue;
+
+            if (txtQty.Text == "" || txtRate.Text == "" || txtDiscountPerBeforetax.Text == "" || txtDiscountAmtBeforetax.Text == "" || txtDiscountPerAfterTax.Text == "" || txtDiscountAmtAfterTax.Text == "")
+                return;
 
             d_BAmue = Convert.ToDouble(txtQty.Text) * Convert.ToDouble(txtRate.Text);
 
@@ -429,9 +432,9 @@ namespace BriraVex
 
             // A salesperson already chosen is opened for update. With none chosen, the value is 0
             // and a blank entry form opens.
-            if (Convert.ToInt16(sledSalesPerson.EditValue) > 0) // Check PK value for update the record
+            if (Convert.ToInt32(sledSalesPerson.EditValue) > 0) // Check PK value for update the record
             {
-                sperson.PkVal = Convert.ToInt16(sledSalesPerson.EditValue);
+                sperson.PkVal = Convert.ToInt32(sledSalesPerson.EditValue);
             }
 
             sperson.ShowDialog();
@@ -457,8 +460,7 @@ namespace BriraVex
             try
             {
                 // A null EditValue converts to 0, so no item is found and the fields stay cleared.
-                // Convert.ToInt16 throws for item ids above 32767.
-                int ItemIndex = Convert.ToInt16(sledItemName.EditValue);
+                int ItemIndex = Convert.ToInt32(sledItemName.EditValue);
                 ItemMst itmst;
 
                 // Rate, unit and tax are cleared first, so a failed lookup leaves no values from
@@ -470,6 +472,7 @@ namespace BriraVex
                 DortalixDbEntities dbitm = new DortalixDbEntities();
 
                 itmst = dbitm.ItemMsts.Where(itmmst => itmmst.ItemId == ItemIndex).FirstOrDefault();
+                dbitm.Dispose();
 
                 if (itmst != null)
                 {
@@ -513,7 +516,7 @@ namespace BriraVex
 
             // A zero percentage also zeroes the discount amount, because CalculateItemAmount only
             // recomputes the amount while the percentage is above zero.
-            if (Convert.ToDouble(txtDiscountPerBeforetax.Text) == 0)
+            if (txtDiscountPerBeforetax.Text != "" && Convert.ToDouble(txtDiscountPerBeforetax.Text) == 0)
             {
                 txtDiscountAmtBeforetax.Text = "0";
             }
@@ -637,9 +640,13 @@ namespace BriraVex
                     return;
 
                 // Serial numbers must be renumbered before recalculating, because edit mode finds
-                // a row by its serial number.
+                // a row by its serial number. A row in edit mode keeps its place: the serial in the
+                // Tag follows the renumbering, and deleting that row itself ends the edit.
+                DataGridViewRow lEditRow = lItmEditFlg ? DgvItemDetails.Rows[Convert.ToInt32(LblItemDetail.Tag) - 1] : null;
                 DgvItemDetails.Rows.RemoveAt(DgvItemDetails.CurrentCell.RowIndex);
                 ReOrderItemDetailSrno();
+                lItmEditFlg = lEditRow != null && lEditRow.DataGridView != null;
+                LblItemDetail.Tag = lItmEditFlg ? lEditRow.Cells["ISrNo"].Value : "";
                 CalculateBillAmount();
 
             }
@@ -657,14 +664,15 @@ namespace BriraVex
 
 
         /// <summary>
-        /// Sets each row from index 2 up to Count-2 to its lblper percentage of the given base.
-        /// With lblper 5 and a base of 200, the row's amount is 10.
+        /// Sets each tax row, from index 1 up to the row before the extra lines, Round Off and
+        /// Total, to its lblper percentage of the given base. With lblper 5 and a base of 200, the
+        /// row's amount is 10.
         /// </summary>
         private void RecalculateTaxesBeforeDiscountAmt(decimal d_BaseAmount)
         {
-            int i = 2;
+            int i = 1;
 
-            for (int k = DgvCalculationDetail.Rows.Count - 2; k >= i; k--) // Last Netamount, & roundoff are not recalculated
+            for (int k = DgvCalculationDetail.Rows.Count - 2 - lOtherFieldCount; k >= i; k--) // Last Netamount, & roundoff are not recalculated
             {
 
                 DgvCalculationDetail.Rows[k].Cells["lblAmount"].Value = (Convert.ToDecimal(DgvCalculationDetail.Rows[k].Cells["lblper"].Value) * d_BaseAmount) / 100;

@@ -33,9 +33,7 @@ namespace BriraVex
             decimal ldTotAmount = 0;
             for (int i = 0; i < DgvItemDetails.Rows.Count; i++)
             {
-                    // Convert.ToInt16 limits tax codes to the short range. Larger codes throw an
-                    // OverflowException.
-                    int ltaxcode = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["iTaxCode"].Value);
+                    int ltaxcode = Convert.ToInt32(DgvItemDetails.Rows[i].Cells["iTaxCode"].Value);
                     // Every item row needs a non-null iTaxName, because ToString() is called on
                     // its value.
                     String ltaxname = DgvItemDetails.Rows[i].Cells["iTaxName"].Value.ToString();
@@ -337,8 +335,9 @@ namespace BriraVex
          {
              if (ChkAmountIncludeTax.Checked)
              {
-                short ltaxcode =  Convert.ToInt16(ledTaxName.EditValue);
-                 decimal ldAmount = Convert.ToDecimal(TxtItemAmount.Text);
+                int ltaxcode =  Convert.ToInt32(ledTaxName.EditValue);
+                 // An empty amount counts as 0, so nothing is taken out of it.
+                 decimal ldAmount = TxtItemAmount.Text == "" ? 0 : Convert.ToDecimal(TxtItemAmount.Text);
                  
 
                  if (ldAmount != 0 && ltaxcode>0)
@@ -397,8 +396,10 @@ namespace BriraVex
                      ldQuotationId = QuotationInsert();
                  }
 
+                 // ldQuotationId is empty when saving fails; the form then keeps what was entered.
+                 if (ldQuotationId.Length == 0)
+                     return;
 
-                 // ldQuotationId is empty when saving fails, and then nothing is printed.
                  if (ChkPrintAfterSave.Checked && ldQuotationId.Length>0)
                  {
                      // When printing after save is turned off in the settings but the box is
@@ -464,10 +465,11 @@ namespace BriraVex
                 ldForm.ReportViewer_Dx.DocumentSource = ldReport;
                 ldForm.mViewTransactionMdoe = "Quotation";
                 ldForm.ShowDialog();
+                ldForm.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -506,9 +508,9 @@ namespace BriraVex
                 }
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                MessageBox.Show(ex.Message);
             }
         }
     }

@@ -48,8 +48,8 @@ namespace BriraVex
                         editTblQuotationMaster.Date = Convert.ToDateTime(dtpDate.Text);
                         editTblQuotationMaster.Referance = txtReferenceNo.Text;
 
-                        editTblQuotationMaster.CustomerId = Convert.ToInt16(sledCustomerName.EditValue);
-                        editTblQuotationMaster.SalePersonId = Convert.ToInt16(sledSalesPerson.EditValue);
+                        editTblQuotationMaster.CustomerId = Convert.ToInt32(sledCustomerName.EditValue);
+                        editTblQuotationMaster.SalePersonId = Convert.ToInt32(sledSalesPerson.EditValue);
                         editTblQuotationMaster.CustomerNote = txtCustomerNotes.Text;
                         editTblQuotationMaster.TermsAndConditions = txtTermsAndConditions.Text;
 
@@ -108,12 +108,11 @@ namespace BriraVex
                                 tblQuotationDetail TblQuotationDetail = new tblQuotationDetail();
                                 TblQuotationDetail.QuotationMasterId = PkVal;
                                 TblQuotationDetail.Date = DateTime.Now.Date;
-                                // Any null cell in a row makes ToString throw, which aborts the
-                                // whole save; all these columns must be filled for every row.
+                                // Any null cell in a row, the tax code apart, makes ToString throw,
+                                // which aborts the whole save; these columns must be filled for
+                                // every row.
                                 TblQuotationDetail.SrNo = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["iSrNo"].Value.ToString());
-                                // Item and tax ids pass through Int16, so an id above 32767
-                                // overflows and fails the save.
-                                TblQuotationDetail.ItemId = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
+                                TblQuotationDetail.ItemId = Convert.ToInt32(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
                                 TblQuotationDetail.Qty = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IQty"].Value.ToString());
                                 TblQuotationDetail.Rate = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IRate"].Value.ToString());
                                 TblQuotationDetail.Unit = DgvItemDetails.Rows[i].Cells["IUnit"].Value.ToString();
@@ -121,7 +120,8 @@ namespace BriraVex
                                 TblQuotationDetail.BeforeTaxDiscountAmount = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IDiscountBeforeTaxAmt"].Value.ToString());
                                 TblQuotationDetail.AfterTaxDiscountPer = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IDiscountAfterTaxPer"].Value.ToString());
                                 TblQuotationDetail.AfterTaxDiscountAmount = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IDiscountAfterTaxAmt"].Value.ToString());
-                                TblQuotationDetail.TaxId = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["ITaxCode"].Value.ToString());
+                                // A line without a tax has no tax code and is saved with tax id 0.
+                                TblQuotationDetail.TaxId = Convert.ToInt32(DgvItemDetails.Rows[i].Cells["ITaxCode"].Value);
                                 TblQuotationDetail.ItemAmount = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IAmount"].Value.ToString());
 
                                 // The flag is stored as the text "1" or "0", not as a boolean;
@@ -196,13 +196,14 @@ namespace BriraVex
                         dbContext.AcceptAllChanges();
 
                         // Callers treat the returned id text as success and an empty string as
-                        // failure; the exception itself is not reported.
+                        // failure; the exception itself is shown here.
                         return editTblQuotationMaster.QuotationId.ToString();
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
                         dbTransaction.Rollback();
+                        MessageBox.Show(ex.Message);
                         return "";
                     }
                 }
@@ -232,8 +233,8 @@ namespace BriraVex
                         TblQuotationMaster.Date = Convert.ToDateTime(dtpDate.Text);
                         TblQuotationMaster.Referance = txtReferenceNo.Text;
 
-                        TblQuotationMaster.CustomerId = Convert.ToInt16(sledCustomerName.EditValue);
-                        TblQuotationMaster.SalePersonId = Convert.ToInt16(sledSalesPerson.EditValue);
+                        TblQuotationMaster.CustomerId = Convert.ToInt32(sledCustomerName.EditValue);
+                        TblQuotationMaster.SalePersonId = Convert.ToInt32(sledSalesPerson.EditValue);
                         TblQuotationMaster.CustomerNote = txtCustomerNotes.Text;
                         TblQuotationMaster.TermsAndConditions = txtTermsAndConditions.Text;
 
@@ -272,7 +273,7 @@ namespace BriraVex
                                 TblQuotationDetail.QuotationMasterId = TblQuotationMaster.QuotationId;
                                 TblQuotationDetail.Date = DateTime.Now.Date;
                                 TblQuotationDetail.SrNo = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["iSrNo"].Value.ToString());
-                                TblQuotationDetail.ItemId = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
+                                TblQuotationDetail.ItemId = Convert.ToInt32(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
                                 TblQuotationDetail.Qty = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IQty"].Value.ToString());
                                 TblQuotationDetail.Rate = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IRate"].Value.ToString());
                                 TblQuotationDetail.Unit = DgvItemDetails.Rows[i].Cells["IUnit"].Value.ToString();
@@ -280,7 +281,7 @@ namespace BriraVex
                                 TblQuotationDetail.BeforeTaxDiscountAmount = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IDiscountBeforeTaxAmt"].Value.ToString());
                                 TblQuotationDetail.AfterTaxDiscountPer = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IDiscountAfterTaxPer"].Value.ToString());
                                 TblQuotationDetail.AfterTaxDiscountAmount = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IDiscountAfterTaxAmt"].Value.ToString());
-                                TblQuotationDetail.TaxId = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["ITaxCode"].Value.ToString());
+                                TblQuotationDetail.TaxId = Convert.ToInt32(DgvItemDetails.Rows[i].Cells["ITaxCode"].Value);
                                 TblQuotationDetail.ItemAmount = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IAmount"].Value.ToString());
 
                                 if (Convert.ToBoolean(DgvItemDetails.Rows[i].Cells["iAmtIncludeTax"].Value))
@@ -335,9 +336,10 @@ namespace BriraVex
                         return TblQuotationMaster.QuotationId.ToString();
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
                         dbTransaction.Rollback();
+                        MessageBox.Show(ex.Message);
                         return "";
                     }
                 }
@@ -390,6 +392,7 @@ namespace BriraVex
             LblHead.Text = "New Quotation Entry";
             BtnClear.Visible = false;
             PkVal = 0;
+            lItmEditFlg = false;
 
             // Notes and terms are cleared above and then refilled with the saved default texts, so
             // a new quotation starts with those defaults.
@@ -466,6 +469,7 @@ namespace BriraVex
                     }
 
                 }
+                DbContext.Dispose();
 
 
             }

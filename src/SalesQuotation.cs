@@ -246,11 +246,11 @@ namespace BriraVex
                 var lstpoDetail = db.tblQuotationDetails.Where(c => c.QuotationMasterId == PkVal).ToList();
                 foreach (tblQuotationDetail obvar in lstpoDetail)
                 {
-                    // Each line needs exactly one item and one tax master row. If either is
-                    // missing, Single() throws, the remaining lines are never added, and the grid
-                    // is left partly filled.
+                    // Each line needs exactly one item master row. If it is missing, Single()
+                    // throws, the remaining lines are never added, and the grid is left partly
+                    // filled. A line saved without a tax (tax id 0) finds no tax and shows none.
                     var objItemMaster = db.ItemMsts.Where(i => i.ItemId == obvar.ItemId).Single();
-                    var objTaxMaster = db.TaxesMsts.Where(t => t.TaxId == obvar.TaxId).Single();
+                    var objTaxMaster = db.TaxesMsts.Where(t => t.TaxId == obvar.TaxId).SingleOrDefault();
 
                     // Lines are added in whatever order the query returns. SrNo is copied as
                     // stored and not renumbered, so the grid order and SrNo can differ.
@@ -265,7 +265,7 @@ namespace BriraVex
 
                     DgvItemDetails.Rows[rowIndex].Cells["IDiscountBeforeTaxPer"].Value = Convert.ToDecimal(obvar.BeforeTaxDiscountPer);
                     DgvItemDetails.Rows[rowIndex].Cells["IDiscountBeforeTaxAmt"].Value = Convert.ToDecimal(obvar.BeforeTaxDiscountAmount);
-                    DgvItemDetails.Rows[rowIndex].Cells["ITaxName"].Value = objTaxMaster.TaxName;
+                    DgvItemDetails.Rows[rowIndex].Cells["ITaxName"].Value = objTaxMaster == null ? "" : objTaxMaster.TaxName;
                     DgvItemDetails.Rows[rowIndex].Cells["ITaxCode"].Value = obvar.TaxId;
                     DgvItemDetails.Rows[rowIndex].Cells["IDiscountAfterTaxPer"].Value = Convert.ToDecimal(obvar.AfterTaxDiscountPer);
                     DgvItemDetails.Rows[rowIndex].Cells["IDiscountAfterTaxAmt"].Value = Convert.ToDecimal(obvar.AfterTaxDiscountAmount);

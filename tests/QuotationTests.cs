@@ -382,5 +382,130 @@ namespace BriraVex.Tests
                 Dialogs.AllAnswered();
             });
         }
+
+        [Fact]
+        public void TaxRowsAreRecalculatedAndRoundOffKept()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                Ui.Sql("UPDATE ItemMst SET Price = 10.55 WHERE ItemId = 1");
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                AddItem(f, 1, "1");
+                AddExtraLine(f, 50);
+                Ui.Call(f, "RecalculateTaxesBeforeDiscountAmt", 200m);
+                Assert.Equal(new[] { "Sub Total=10.55", "VAT 5=10.00", "Freight=50.00", "Round Off=-0.08", "Total Amount=61.00" }, TaxRows(f));
+            });
+        }
+
+        [Fact]
+        public void ClearedEntryBoxesWaitForANumber()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                Ui.Ctl<SearchLookUpEdit>(f, "sledItemName").EditValue = 1;
+                foreach (string lName in new[] { "txtQty", "txtRate", "txtDiscountPerBeforetax", "txtDiscountAmtBeforetax" })
+                {
+                    TextEdit lBox = Ui.Ctl<TextEdit>(f, lName);
+                    string lOld = lBox.Text;
+                    lBox.Text = "";
+                    lBox.Text = lOld;
+                }
+                Assert.Equal("100", Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text);
+                Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text = "";
+                Ui.Ctl<CheckEdit>(f, "ChkAmountIncludeTax").Checked = true;
+            });
+        }
+
+        [Fact]
+        public void LineInEditKeepsItsRowAfterADeleteAndEndsWithTheSave()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName").EditValue = 1;
+                AddItem(f, 1, "1");
+                AddItem(f, 2, "1");
+                DataGridView g = Ui.Ctl<DataGridView>(f, "DgvItemDetails");
+                g.CurrentCell = g.Rows[1].Cells["IItemName"];
+                Ui.Raise(g, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, 1));
+                g.CurrentCell = g.Rows[0].Cells["IItemName"];
+                Dialogs.Message("Are You sure want to delete item ?", DialogResult.Yes);
+                Ui.Raise(g, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                AddItem(f, 2, "2");
+                Assert.Equal(1, g.Rows.Count);
+                Assert.Equal(2360m, Total(f));
+
+                Ui.Raise(g, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, 0));
+                Ui.Ctl<CheckEdit>(f, "ChkPrintAfterSave").Checked = false;
+                Ui.Ctl<SimpleButton>(f, "BtnSave").PerformClick();
+                AddItem(f, 1, "1");
+                Assert.Equal(105m, Total(f));
+                Dialogs.AllAnswered();
+            });
+        }
+
+        [Fact]
+        public void FailedSaveIsShownAndKeepsTheEntry()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                SavedQuotation();
+                Ui.Sql("CREATE TRIGGER lFail BEFORE INSERT ON tblQuotationTaxesSummary BEGIN SELECT RAISE(ABORT, 'disk full'); END");
+                foreach (int lPk in new[] { 1, 0 })
+                {
+                    SalesQuotation f = Ui.Show(new SalesQuotation { PkVal = lPk, mStatus = "Open" });
+                    Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName").EditValue = 1;
+                    AddItem(f, 1, "2");
+                    Dialogs.Message("disk full", DialogResult.OK);
+                    Ui.Ctl<SimpleButton>(f, "BtnSave").PerformClick();
+                    Assert.Equal(lPk == 1 ? 3 : 1, Ui.Ctl<DataGridView>(f, "DgvItemDetails").Rows.Count);
+                }
+                Dialogs.AllAnswered();
+                Assert.Equal(2L, Ui.Sql("SELECT COUNT(*) FROM tblQuotationDetail"));
+            });
+        }
+
+        [Fact]
+        public void UntaxedItemAndLargeIdsAreSavedAndReopened()
+        {
+            Ui.Run(() =>
+            {
+                Masters();
+                Ui.Sql("INSERT INTO CustomerMst (CustomerId, CustomerName) VALUES (40000, 'Big Co')");
+                Ui.Sql("INSERT INTO SalesPersonMst (SalesPersonId, SalesPersonName) VALUES (40000, 'Asha')");
+                Ui.Sql("INSERT INTO TaxesMst (TaxId, TaxName, TaxPer, MainTaxId) VALUES (40000, 'VAT 5', 5, 0)");
+                Ui.Sql("UPDATE ItemMst SET TaxId = 40000 WHERE ItemId = 1");
+                Ui.Sql("INSERT INTO ItemMst (ItemId, ItemName, Price, Unit, TaxId, ItemDescription, PriceIncludeTax) VALUES (40000, 'Chalk', 10, 'Box', NULL, 'White', '0')");
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName").EditValue = 40000;
+                Ui.Ctl<SearchLookUpEdit>(f, "sledSalesPerson").EditValue = 40000;
+                Dialogs.Form<SalesPersonEntry>(d => { Assert.Equal(40000, d.PkVal); d.Close(); });
+                Ui.Ctl<Button>(f, "pBtnNewSalesPerson").PerformClick();
+                AddItem(f, 40000, "3");
+                Ui.Ctl<SearchLookUpEdit>(f, "sledItemName").EditValue = 1;
+                Ui.Ctl<CheckEdit>(f, "ChkAmountIncludeTax").Checked = true;
+                f.ActiveControl = Ui.Ctl<Button>(f, "BtnAdd");
+                Ui.Pump();
+                Assert.Equal(130m, Total(f));
+                Ui.Ctl<CheckEdit>(f, "ChkPrintAfterSave").Checked = false;
+                Ui.Ctl<SimpleButton>(f, "BtnSave").PerformClick();
+
+                SalesQuotation e = Ui.Show(new SalesQuotation { PkVal = 1, mStatus = "Open" });
+                Assert.Equal(2, Ui.Ctl<DataGridView>(e, "DgvItemDetails").Rows.Count);
+                Assert.Equal(130m, Total(e));
+                Ui.Ctl<CheckEdit>(e, "ChkPrintAfterSave").Checked = false;
+                Ui.Ctl<SimpleButton>(e, "BtnSave").PerformClick();
+                Dialogs.AllAnswered();
+                DortalixDbEntities db = new DortalixDbEntities();
+                tblQuotationMaster m = db.tblQuotationMasters.Single();
+                Assert.Equal("40000/40000", m.CustomerId + "/" + m.SalePersonId);
+                Assert.Equal(new[] { "40000:0", "1:40000" }, db.tblQuotationDetails.OrderBy(d => d.SrNo).Select(d => d.ItemId + ":" + d.TaxId).ToArray());
+            });
+        }
     }
 }
