@@ -302,6 +302,7 @@ namespace BriraVex
             if(serialrow!=null){
                 this.CmbBook.Text = serialrow.TransactionName;
             }
+            dbTrnInt.Dispose();
 
             // Only the exact string "1" turns on printing after save.
             if (CommanSettings.gEnablePrintInvoiceAfterSave == "1")

@@ -57,12 +57,15 @@ namespace BriraVex
 
         /// <summary>
         /// Example: qty 2 and rate 50 give 100. A 10 percent before-tax discount gives 10. In the
-        /// after-tax branch a fixed 4 percent is added (104), and 5 percent of 104 is
-        /// Math.Round(5.2) = 5. The item amount is 104 - (10 + 5) = 89.
+        /// after-tax branch the chosen tax is added on the discounted 90, at 5 percent
+        /// Math.Round(4.5) = 4 (104), and 5 percent of 104 is Math.Round(5.2) = 5. The item amount
+        /// is 104 - (10 + 5) = 89.
         /// </summary>
         private void CalculateItemAmount()
         {
             double Amount = 0;
+            // A box cleared to type a new value holds no number yet, so the amount waits for it.
+            if (txtQty.Text.Length == 0 || txtRate.Text.Length == 0 || txtDiscountPerBeforetax.Text.Length == 0 || txtDiscountAmtBeforetax.Text.Length == 0) return;
             Amount = Convert.ToDouble(txtQty.Text) * Convert.ToDouble(txtRate.Text);
 
             // The amount is only recomputed when the percent is above zero. With a zero percent,
@@ -78,7 +81,10 @@ namespace BriraVex
 
             if (isDiscountItemLevel == "1" && isDiscountAfterTax == "1")
             {
-                var TaxAmt = Math.Round(Convert.ToDouble(Amount) * 4 / 100);
+                // The chosen tax is taken on the amount less the before-tax discount.
+                int lTaxId = Convert.ToInt32(ledTaxName.EditValue);
+                TaxesMst lTaxMst = db.TaxesMsts.Where(c => c.TaxId == lTaxId).FirstOrDefault();
+                var TaxAmt = Math.Round((Amount - Convert.ToDouble(txtDiscountAmtBeforetax.Text)) * Convert.ToDouble(lTaxMst == null ? 0 : lTaxMst.TaxPer) / 100);
                 Amount = Amount + TaxAmt;
                 // The after-tax discount is taken on the amount plus tax before the before-tax
                 // discount is subtracted. Both discounts are only subtracted together on the next
@@ -263,7 +269,7 @@ namespace BriraVex
                 // With no item selected, the null converts to 0. If nothing matches, the rate,
                 // unit and tax stay cleared, the description is left as it was, and no
                 // recalculation runs.
-                int itm = Convert.ToInt16(sledItemName.EditValue);
+                int itm = Convert.ToInt32(sledItemName.EditValue);
                 txtRate.Text = "0";
                 txtUnit.Text = "";
                 ledTaxName.EditValue = null;
@@ -304,7 +310,7 @@ namespace BriraVex
             // The amount is zeroed here because CalculateItemAmount only overwrites it when the
             // percent is above zero. Without this, an old discount amount would stay after the
             // percent is cleared.
-            if (Convert.ToDouble(txtDiscountPerBeforetax.Text) == 0) { txtDiscountAmtBeforetax.Text = "0"; }
+            if (txtDiscountPerBeforetax.Text.Length > 0 && Convert.ToDouble(txtDiscountPerBeforetax.Text) == 0) { txtDiscountAmtBeforetax.Text = "0"; }
             CalculateItemAmount();
         }
 
@@ -393,7 +399,7 @@ namespace BriraVex
 
         private void dgvItemDetail_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && DgvItemDetails.CurrentCell != null)
             {
                 DialogResult dialogResult = XtraMessageBox.Show("Are You sure want to delete item ?", "Alert", MessageBoxButtons.YesNo);
                 if (dialogResult == DialogResult.No)
@@ -426,10 +432,11 @@ namespace BriraVex
         /// </summary>
         private void RecalculateTaxesBeforeDiscountAmt(decimal d_BaseAmount)
         {
-            // The loop walks down from Count-2 to index 2 and sets each amount to its percent of
-            // the base. Example: 5 percent on 200 gives 10.
-            int iStart = 2; // Row is begining ROW in Calculate Grid.
-            for (int i = DgvCalculationDetail.Rows.Count - 2; i >= iStart; i--)
+            // The loop walks down from Count-3 to index 1, the rows between Sub Total and Round
+            // Off, and sets each amount to its percent of the base. Example: 5 percent on 200
+            // gives 10.
+            int iStart = 1; // Row is begining ROW in Calculate Grid.
+            for (int i = DgvCalculationDetail.Rows.Count - 3; i >= iStart; i--)
             {
                 DgvCalculationDetail.Rows[i].Cells["lblAmount"].Value = (Convert.ToDecimal(DgvCalculationDetail.Rows[i].Cells["lblper"].Value) * d_BaseAmount) / 100;
             }

@@ -130,7 +130,7 @@ namespace BriraVex
                 int lcnt = DgvCalculationDetail.Rows.Count - (1 + lOtherFieldCount);
 
                 bool lIsTaxCodeFound = false;
-                for (int i = lLatestCalculationRowIndex; i <= lcnt; i++)
+                for (int i = lLatestCalculationRowIndex; i < lcnt; i++)
                 {
 
                     if (ltaxcode.ToString() == DgvCalculationDetail.Rows[i].Cells["LblTaxCode"].Value.ToString())
@@ -267,7 +267,7 @@ namespace BriraVex
                 CmFun.FunFillSearchLookUpEditFromCustomerEntityObject(sledCustomerName);
                 sledCustomerName.Properties.NullText = "Select Customer";
 
-                var lPkVal = db.CustomerMsts.Max(p => p.CustomerId);
+                var lPkVal = db.CustomerMsts.Max(p => (int?)p.CustomerId);
                 if (objFrm.DialogResult == DialogResult.OK)
                     sledCustomerName.EditValue = lPkVal;
 
@@ -277,13 +277,14 @@ namespace BriraVex
 
             if (sledCustomerName.EditValue == null) return;
 
-            var lPrimaryKeyValue = new { lcustomerid = Convert.ToInt16(sledCustomerName.EditValue) };
+            var lPrimaryKeyValue = new { lcustomerid = Convert.ToInt32(sledCustomerName.EditValue) };
             var Obj = db.CustomerMsts.Where(c => c.CustomerId == lPrimaryKeyValue.lcustomerid).FirstOrDefault();
             txtCustomerAddress.Text = Obj.Address;
 
 
             // A fresh context is created so that the receipt query sees balances saved elsewhere
-            // and not entities cached by the old context.
+            // and not entities cached by the old context, which is released.
+            db.Dispose();
             db = new DortalixDbEntities();
 
 
@@ -426,8 +427,8 @@ namespace BriraVex
             }
             catch (Exception ex)
             {
-                // Any failure during validation, save or print is only shown as a message, and the
-                // form is not cleared.
+                // A failure that the save and print methods do not show themselves is only shown
+                // as a message here, and the form is not cleared.
                 MessageBox.Show(ex.Message);
             }
         }

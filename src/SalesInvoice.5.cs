@@ -24,7 +24,9 @@ namespace BriraVex
         {
             try
             {
-                // A fresh context per call makes the invoice read see the latest saved values.
+                // A fresh context per call makes the invoice read see the latest saved values; the
+                // old one is released.
+                db.Dispose();
                 db = new DortalixDbEntities();
                 tblInvoiceMaster pSalesInvoiceMaster = new tblInvoiceMaster();
                 pSalesInvoiceMaster = db.tblInvoiceMasters.Where(c => c.InvoiceId == s_Invid).FirstOrDefault();
@@ -48,7 +50,7 @@ namespace BriraVex
 
                 // Templates with only the invoice-number parameter skip the amount-in-words; a
                 // template with two or more parameters must define one named "ToWord", or this
-                // throws and the preview is silently abandoned.
+                // throws and the error is shown instead of the preview.
                 if (ReportViewer.Parameters.Count > 1)
                 {
                     ReportViewer.Parameters["ToWord"].Value = CommonFunction.NumberToWord(Convert.ToDouble(pSalesInvoiceMaster.BillAmount));
@@ -59,10 +61,10 @@ namespace BriraVex
 
                 pReportViewer.mViewTransactionMdoe = "Invoice";
                 pReportViewer.ShowDialog();
-
+                pReportViewer.Dispose();
 
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
 
         }
 
@@ -70,6 +72,7 @@ namespace BriraVex
         {
             try
             {
+                db.Dispose();
                 db = new DortalixDbEntities();
                 tblInvoiceMaster pSalesInvoiceMaster = new tblInvoiceMaster();
                 pSalesInvoiceMaster = db.tblInvoiceMasters.Where(c => c.InvoiceId == s_Invid).FirstOrDefault();
@@ -107,7 +110,7 @@ namespace BriraVex
 
 
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         #endregion
@@ -158,7 +161,7 @@ namespace BriraVex
                     }
                     else if (cmbInvoiceType.Text.ToLower() == "credit")
                     {
-                        Invoice.CustomerId = Convert.ToInt16(sledCustomerName.EditValue);
+                        Invoice.CustomerId = Convert.ToInt32(sledCustomerName.EditValue);
                         Invoice.CustomerName = sledCustomerName.Text;
 
                     }
@@ -177,8 +180,7 @@ namespace BriraVex
                     Invoice.isDiscountBeforeTax = isDiscountBeforeTax;
                     Invoice.isDiscountAfterTax = isDiscountAfterTax;
 
-                    // The user id is always written as 1 here.
-                    Invoice.UserId = 1;
+                    Invoice.UserId = Convert.ToInt32(CommanSettings.gUserId);
 
                     Invoice.IsCustomerNote = txtCustomerNotes.Tag.ToString();
                     Invoice.IsTermsAndConditions = txtTermsAndConditions.Tag.ToString();
@@ -219,7 +221,7 @@ namespace BriraVex
                             // Each cell is read with Value.ToString(), so an empty cell in any of
                             // these columns throws and undoes the entire save.
                             pInvoiceDetail.SrNo = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["iSrNo"].Value.ToString());
-                            pInvoiceDetail.ItemId = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
+                            pInvoiceDetail.ItemId = Convert.ToInt32(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
                             pInvoiceDetail.Qty = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IQty"].Value.ToString());
                             pInvoiceDetail.Rate = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IRate"].Value.ToString());
                             pInvoiceDetail.Unit = DgvItemDetails.Rows[i].Cells["IUnit"].Value.ToString();
@@ -293,9 +295,10 @@ namespace BriraVex
                     return Invoice.InvoiceId.ToString();
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     transaction.Rollback();
+                    MessageBox.Show(ex.Message);
 
                     // An empty string tells the caller the update failed; on success the invoice
                     // id is returned as text.

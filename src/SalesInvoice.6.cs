@@ -63,7 +63,7 @@ namespace BriraVex
                     }
                     else if (cmbInvoiceType.Text.ToLower() == "credit")
                     {
-                        objqmst.CustomerId = Convert.ToInt16(sledCustomerName.EditValue);
+                        objqmst.CustomerId = Convert.ToInt32(sledCustomerName.EditValue);
                         objqmst.CustomerName = sledCustomerName.Text;
                     }
                     objqmst.SalePersonId = Convert.ToInt16(sledSalesPerson.EditValue);
@@ -76,7 +76,7 @@ namespace BriraVex
                     objqmst.isDiscountBeforeTax = isDiscountBeforeTax;
                     objqmst.isDiscountAfterTax = isDiscountAfterTax;
 
-                    objqmst.UserId = 1;
+                    objqmst.UserId = Convert.ToInt32(CommanSettings.gUserId);
                     objqmst.IsCustomerNote = txtCustomerNotes.Tag.ToString();
                     objqmst.IsTermsAndConditions = txtTermsAndConditions.Tag.ToString();
                     objqmst.BillAmount = Convert.ToDecimal(LblBillAmount.Text);
@@ -109,7 +109,7 @@ namespace BriraVex
                             ObjSubDetails.InvoiceMasterId = Convert.ToInt32(objqmst.InvoiceId);
                             ObjSubDetails.Date = dtpDate.DateTime;
                             ObjSubDetails.SrNo = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["iSrNo"].Value.ToString());
-                            ObjSubDetails.ItemId = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
+                            ObjSubDetails.ItemId = Convert.ToInt32(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
                             ObjSubDetails.Qty = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IQty"].Value.ToString());
                             ObjSubDetails.Rate = Convert.ToDecimal(DgvItemDetails.Rows[i].Cells["IRate"].Value.ToString());
                             ObjSubDetails.Unit = DgvItemDetails.Rows[i].Cells["IUnit"].Value.ToString();
@@ -182,7 +182,7 @@ namespace BriraVex
                     // and the invoice is marked Received.
                     if (cmbInvoiceType.Text.ToLower() == "cash")
                     {
-                        Int16 lNewRecpNo = 0;
+                        Int32 lNewRecpNo = 0;
                         var QryReceipt = from n in ObjDb.tblReceiptMasters
                                          orderby n.ReceiptNumber descending
                                          select n;
@@ -197,8 +197,8 @@ namespace BriraVex
                         {
                             // The next receipt number is the highest existing number plus one. For
                             // example, if the highest is 41, the new number is 42. An empty table
-                            // starts at 1. The number is held as Int16.
-                            lNewRecpNo = Convert.ToInt16(ObjSerialMstRec.ReceiptNumber + 1);
+                            // starts at 1. The number is held as Int32.
+                            lNewRecpNo = Convert.ToInt32(ObjSerialMstRec.ReceiptNumber + 1);
                         }
                         var ObjReceiptMst = new tblReceiptMaster();
                         ObjReceiptMst.ReceiptNumber = lNewRecpNo;
@@ -308,10 +308,10 @@ namespace BriraVex
                             {
                                 if (Convert.ToInt32(DgvReceiptAdvanceDetail.Rows[Row].Cells["InvoiceId"].Value) != objqmst.InvoiceId) continue;
                                 var ObjReceiptDetails = new tblReceiptDetail();
-                                ObjReceiptDetails.ReceiptMasterId = Convert.ToInt16(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiptMasterId"].Value);
-                                ObjReceiptDetails.SrNo = ObjReceiptDetails.SrNo + 1;
+                                ObjReceiptDetails.ReceiptMasterId = Convert.ToInt32(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiptMasterId"].Value);
+                                ObjReceiptDetails.SrNo = (ObjDb.tblReceiptDetails.Where(d => d.ReceiptMasterId == ObjReceiptDetails.ReceiptMasterId).Max(d => (int?)d.SrNo) ?? 0) + 1;
                                 ObjReceiptDetails.InvoiceNo = DgvReceiptAdvanceDetail.Rows[Row].Cells["InvoiceNo"].Value.ToString();
-                                ObjReceiptDetails.InvoiceId = Convert.ToInt16(DgvReceiptAdvanceDetail.Rows[Row].Cells["InvoiceId"].Value);
+                                ObjReceiptDetails.InvoiceId = Convert.ToInt32(DgvReceiptAdvanceDetail.Rows[Row].Cells["InvoiceId"].Value);
                                 ObjReceiptDetails.InvoiceDate = Convert.ToDateTime(DgvReceiptAdvanceDetail.Rows[Row].Cells["InvoiceDate"].Value);
                                 ObjReceiptDetails.BillAmount = Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[Row].Cells["BillAmount"].Value);
                                 ObjReceiptDetails.ReceiveAmount = Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiveAmount"].Value);
@@ -325,8 +325,7 @@ namespace BriraVex
                                 ObjDb.tblReceiptDetails.AddObject(ObjReceiptDetails);
                                 ObjDb.SaveChanges();
 
-                                // Receipt ids from the grid are narrowed to Int16 here.
-                                Int16 lReceiptId = Convert.ToInt16(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiptMasterId"].Value);
+                                Int32 lReceiptId = Convert.ToInt32(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiptMasterId"].Value);
                                 var objReceiptMaster = from itm in ObjDb.tblReceiptMasters where itm.ReceiptId == lReceiptId select itm;
                                 tblReceiptMaster objReceiptMaster1 = objReceiptMaster.FirstOrDefault();
                                 objReceiptMaster1.ExcessAmount = Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiptBalanceAmount"].Value);
@@ -343,7 +342,7 @@ namespace BriraVex
                                 {
                                     InvMaster.ReceivedAmount = (InvMaster.ReceivedAmount == null ? 0 : InvMaster.ReceivedAmount) + Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiveAmount"].Value);
                                     InvMaster.DueAmount = InvMaster.BillAmount - InvMaster.ReceivedAmount;
-                                    InvMaster.ReceiptId = Convert.ToInt16(lReceiptId);
+                                    InvMaster.ReceiptId = Convert.ToInt32(lReceiptId);
 
                                     // Any amount still due gives "Received Partially". Zero or
                                     // less gives "Received".
@@ -368,11 +367,12 @@ namespace BriraVex
                     return objqmst.InvoiceId.ToString();
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // Any exception undoes every insert and update above. The caller gets an empty
-                    // string instead of an invoice id.
+                    // Any exception undoes every insert and update above and is shown. The caller
+                    // gets an empty string instead of an invoice id.
                     _Tran.Rollback();
+                    MessageBox.Show(ex.Message);
                     return "";
                 }
                 finally

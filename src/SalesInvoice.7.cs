@@ -180,6 +180,7 @@ namespace BriraVex
                         // The book title is applied in both modes.
                         txtTitle.Text = fill.CustomBookTitle;
                     }
+                    db.Dispose();
                 }
                 catch (Exception ex)
                 {

@@ -199,9 +199,7 @@ namespace BriraVex
                 // These are captured from the stored invoice before any control is filled, so they
                 // keep the saved values even after the user edits the number, book or title.
                 mOnEditOldInvNo = im.InvoiceNo;
-                // InvoiceNumber goes through Convert.ToInt16, so only values from -32768 to 32767
-                // convert. A larger number throws into the catch below.
-                mOnEditOldInvNumb = Convert.ToInt16(im.InvoiceNumber);
+                mOnEditOldInvNumb = Convert.ToInt32(im.InvoiceNumber);
                 mOnEditOldBookName = im.BookName;
                 mOnEditOldBookTitle = im.Title;
 

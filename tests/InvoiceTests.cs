@@ -365,6 +365,14 @@ namespace BriraVex.Tests
                 QuotationTests.AddItem(p, 1, "1");
                 Dialogs.Message("Kindly check default printer not set.", DialogResult.OK);
                 Save(p, true);
+
+                // A template that is not there: the print says so.
+                Ui.SetSetting("DefaultInvoiceTemplate", "Missing");
+                SalesInvoice m = NewInvoice("Credit");
+                Customer(m, 1);
+                QuotationTests.AddItem(m, 1, "1");
+                Dialogs.Message("Missing.frxr", DialogResult.OK);
+                Save(m, true);
                 Dialogs.AllAnswered();
             });
         }
@@ -395,6 +403,91 @@ namespace BriraVex.Tests
                 SalesInvoice e = Ui.Show(new SalesInvoice { PkVal = 1, mStatus = "Open" });
                 QuotationTests.AddItem(e, 1, "1");
                 Assert.Equal(365m, QuotationTests.Total(e));
+                Dialogs.AllAnswered();
+            });
+        }
+
+        [Fact]
+        public void ClearedBoxesWaitTheChosenTaxIsTakenAndAFailedSaveIsShown()
+        {
+            Ui.Run(() =>
+            {
+                QuotationTests.Masters();
+                Ui.SetSetting("ApplyDiscountAfterTax", "1");
+                SalesInvoice f = NewInvoice("Credit");
+                Customer(f, 1);
+                Ui.Ctl<SearchLookUpEdit>(f, "sledItemName").EditValue = 1;
+                foreach (string[] b in new[] { new[] { "txtQty", "2" }, new[] { "txtRate", "100" }, new[] { "txtDiscountAmtBeforetax", "0" }, new[] { "txtDiscountPerBeforetax", "10" } })
+                {
+                    Ui.Ctl<TextEdit>(f, b[0]).Text = "";
+                    Ui.Ctl<TextEdit>(f, b[0]).Text = b[1];
+                }
+                // 200 less 20, and the item's 5% on the 180.
+                Assert.Equal("189", Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text);
+                f.ActiveControl = Ui.Ctl<Button>(f, "BtnAdd");
+                Ui.Pump();
+                DataGridView g = Ui.Ctl<DataGridView>(f, "DgvCalculationDetail");
+                // Taxes recalculated on a base: the tax rows, not Round Off.
+                object lRoundOff = g.Rows[2].Cells["lblAmount"].Value;
+                Ui.Call(f, "RecalculateTaxesBeforeDiscountAmt", 300m);
+                Assert.Equal(S(15m, lRoundOff), S(g.Rows[1].Cells["lblAmount"].Value, g.Rows[2].Cells["lblAmount"].Value));
+
+                // A save that fails says why.
+                Ui.Ctl<TextEdit>(f, "txtDueDays").Text = "";
+                Dialogs.Message("Input string", DialogResult.OK);
+                Save(f);
+                Dialogs.AllAnswered();
+                Assert.Empty(new DortalixDbEntities().tblInvoiceMasters);
+            });
+        }
+
+        [Fact]
+        public void NumbersAndIdsPast32767AreAdjustedBookedAndOpened()
+        {
+            Ui.Run(() =>
+            {
+                ServiceAndAdvances("(40000, 1, 600, 600), (40001, 1, 700, 700)");
+                Ui.Sql("UPDATE tblReceiptMaster SET ReceiptId = ReceiptId + 40000");
+                Ui.Sql("INSERT INTO sqlite_sequence (name, seq) VALUES ('tblInvoiceMaster', 40000)");
+                Ui.Sql("UPDATE SerialMst SET Number = '40000' WHERE TransactionName = 'Invoice'");
+                SalesInvoice f = NewInvoice("Credit");
+                Customer(f, 1);
+                QuotationTests.AddItem(f, 3, "1");
+                Dialogs.Message("Do you want auto adjust", DialogResult.Yes);
+                Save(f);
+                ComboBoxEdit lType = Ui.Ctl<ComboBoxEdit>(f, "cmbInvoiceType");
+                lType.Text = "Cash";
+                Ui.Leave(lType, Ui.Ctl<ComboBoxEdit>(f, "CmbBook"));
+                Ui.Ctl<TextEdit>(f, "txtCustomerName").Text = "Walk-in";
+                QuotationTests.AddItem(f, 1, "1");
+                Save(f);
+
+                DortalixDbEntities db = new DortalixDbEntities();
+                Assert.Equal(new[] { "40001|40001|600|400", "40002|40001|400|0", "40003|40002|105|0" }, db.tblReceiptDetails.OrderBy(d => d.ReceiptDetailId).ToList()
+                    .Select(d => S(d.ReceiptMasterId, d.InvoiceId, d.ReceiveAmount, d.BalanceAmount)));
+                Assert.Equal(new[] { "INV-40000|Received|40002", "INV-40001|Received|40003" }, db.tblInvoiceMasters.OrderBy(m => m.InvoiceId).ToList()
+                    .Select(m => S(m.InvoiceNo, m.ReceiveStatus, m.ReceiptId)));
+                Assert.Equal(40002, db.tblReceiptMasters.Single(r => r.ReceiptId == 40003).ReceiptNumber);
+
+                SalesInvoice e = Ui.Show(new SalesInvoice { PkVal = 40001 });
+                Assert.Equal("INV-40000", No(e).Text);
+                Assert.Equal(1, Ui.Ctl<DataGridView>(e, "DgvItemDetails").Rows.Count);
+                Dialogs.AllAnswered();
+            });
+        }
+
+        [Fact]
+        public void CancellingTheFirstCustomerEntrySelectsNone()
+        {
+            Ui.Run(() =>
+            {
+                SalesInvoice f = NewInvoice("Credit");
+                SearchLookUpEdit lCustomer = Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName");
+                lCustomer.Focus();
+                lCustomer.Text = "Zeta Ltd";
+                Dialogs.Form<CustomerEntry>(d => d.Close());
+                Ui.Leave(lCustomer, Ui.Ctl<SearchLookUpEdit>(f, "sledSalesPerson"));
+                Assert.Null(lCustomer.EditValue);
                 Dialogs.AllAnswered();
             });
         }
