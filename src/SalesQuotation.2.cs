@@ -250,9 +250,12 @@ namespace BriraVex
             if (isDiscountItemLevel == "1" && isDiscountAfterTax == "1")
             {
 
-                // Adds 4% of the base, rounded to a whole number, before the after-tax discount is
-                // taken. A base of 100 becomes 104, and a 5% after-tax discount then gives 5.
-                double d_BAmuegst = Math.Round(Convert.ToDouble(d_BAmue) * 4 / 100);
+                // Adds the chosen tax on the base less the before-tax discount, rounded to a whole
+                // number, before the after-tax discount is taken. A base of 100 with 4% becomes
+                // 104, and a 5% after-tax discount then gives 5.
+                int lTaxId = Convert.ToInt32(ledTaxName.EditValue);
+                TaxesMst lTaxMst = db.TaxesMsts.Where(c => c.TaxId == lTaxId).FirstOrDefault();
+                double d_BAmuegst = Math.Round((d_BAmue - Convert.ToDouble(txtDiscountAmtBeforetax.Text)) * Convert.ToDouble(lTaxMst == null ? 0 : lTaxMst.TaxPer) / 100);
                 d_BAmue = d_BAmue + d_BAmuegst;
 
 

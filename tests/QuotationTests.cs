@@ -404,6 +404,7 @@ namespace BriraVex.Tests
             Ui.Run(() =>
             {
                 Masters();
+                Ui.SetSetting("ApplyDiscountAfterTax", "1");
                 SalesQuotation f = Ui.Show(new SalesQuotation());
                 Ui.Ctl<SearchLookUpEdit>(f, "sledItemName").EditValue = 1;
                 foreach (string lName in new[] { "txtQty", "txtRate", "txtDiscountPerBeforetax", "txtDiscountAmtBeforetax" })
@@ -413,7 +414,11 @@ namespace BriraVex.Tests
                     lBox.Text = "";
                     lBox.Text = lOld;
                 }
-                Assert.Equal("100", Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text);
+                Assert.Equal("105", Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text);
+                // 200 less 20, and the item's 5% on the 180.
+                Ui.Ctl<TextEdit>(f, "txtQty").Text = "2";
+                Ui.Ctl<TextEdit>(f, "txtDiscountPerBeforetax").Text = "10";
+                Assert.Equal("189", Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text);
                 Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text = "";
                 Ui.Ctl<CheckEdit>(f, "ChkAmountIncludeTax").Checked = true;
             });
