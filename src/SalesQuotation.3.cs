@@ -300,7 +300,7 @@ namespace BriraVex
                 // The typed name, kept as the prompt, gives way to the prompt again. The customer
                 // with the highest CustomerId is the one just created; a cancelled dialog selects none.
                 sledCustomerName.Properties.NullText = "Select Customer";
-                int ldcustomerid = db.CustomerMsts.Max(p => p.CustomerId);
+                int? ldcustomerid = db.CustomerMsts.Max(p => (int?)p.CustomerId);
                 if (ldForm.DialogResult == DialogResult.OK)
                     sledCustomerName.EditValue = ldcustomerid; ;
                 sledCustomerName.Focus();

@@ -384,6 +384,22 @@ namespace BriraVex.Tests
         }
 
         [Fact]
+        public void CancellingTheFirstCustomerEntrySelectsNone()
+        {
+            Ui.Run(() =>
+            {
+                SalesQuotation f = Ui.Show(new SalesQuotation());
+                SearchLookUpEdit lCustomer = Ui.Ctl<SearchLookUpEdit>(f, "sledCustomerName");
+                lCustomer.Focus();
+                lCustomer.Text = "Zeta Ltd";
+                Dialogs.Form<CustomerEntry>(d => d.Close());
+                Ui.Leave(lCustomer, Ui.Ctl<SearchLookUpEdit>(f, "sledSalesPerson"));
+                Assert.Null(lCustomer.EditValue);
+                Dialogs.AllAnswered();
+            });
+        }
+
+        [Fact]
         public void TaxRowsAreRecalculatedAndRoundOffKept()
         {
             Ui.Run(() =>
