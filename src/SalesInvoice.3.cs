@@ -405,9 +405,13 @@ namespace BriraVex
                 if (dialogResult == DialogResult.No)
                     return;
                 // After the removal the serials are renumbered so that the edit path can still map
-                // a serial to a row index.
+                // a serial to a row index. A row in edit mode keeps its place: the serial in the
+                // Tag follows the renumbering, and deleting that row itself ends the edit.
+                DataGridViewRow lEditRow = lItmEditFlg ? DgvItemDetails.Rows[Convert.ToInt32(LblItemDetail.Tag) - 1] : null;
                 DgvItemDetails.Rows.RemoveAt(DgvItemDetails.CurrentCell.RowIndex);
                 ReOrderItemDetailSrno();
+                lItmEditFlg = lEditRow != null && lEditRow.DataGridView != null;
+                LblItemDetail.Tag = lItmEditFlg ? lEditRow.Cells["ISrNo"].Value : "";
                 CalculateBillAmount();
             }
         }

@@ -348,8 +348,9 @@ namespace BriraVex
         {
             if (ChkAmountIncludeTax.Checked)
             {
-                var lPrimaryKeyValue = new { ltaxcode = Convert.ToInt16(ledTaxName.EditValue) };
-                decimal ldAmount = Convert.ToDecimal(TxtItemAmount.Text);
+                var lPrimaryKeyValue = new { ltaxcode = Convert.ToInt32(ledTaxName.EditValue) };
+                // An empty amount counts as 0, so nothing is taken out of it.
+                decimal ldAmount = TxtItemAmount.Text == "" ? 0 : Convert.ToDecimal(TxtItemAmount.Text);
                 // A zero amount or no selected tax leaves the Tag unchanged.
                 if (ldAmount != 0 && lPrimaryKeyValue.ltaxcode > 0)
                 {

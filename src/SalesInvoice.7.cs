@@ -77,6 +77,7 @@ namespace BriraVex
                 LblHead.Text = "New Invoice";
                 BtnClear.Visible = false;
                 PkVal = 0;
+                lItmEditFlg = false;
                 txtCustomerNotes.Text = cmnstng.GetTextBoxApplicationSettings(CommanSettings.ApplicationSettingsCode.InvoicePrinting_NotesRemarks.ToString());
                 txtTermsAndConditions.Text = cmnstng.GetTextBoxApplicationSettings(CommanSettings.ApplicationSettingsCode.InvoicePrinting_TermsConditions.ToString());
             }

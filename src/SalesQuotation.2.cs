@@ -633,7 +633,7 @@ namespace BriraVex
         {
 
 
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && DgvItemDetails.CurrentCell != null)
             {
 
                 DialogResult delret;

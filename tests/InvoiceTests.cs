@@ -336,6 +336,8 @@ namespace BriraVex.Tests
                 Save(f);
                 Dialogs.AllAnswered();
                 Assert.Empty(new DortalixDbEntities().tblInvoiceMasters);
+                Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text = "";
+                Ui.Ctl<CheckEdit>(f, "ChkAmountIncludeTax").Checked = true;
             });
         }
 
@@ -438,6 +440,8 @@ namespace BriraVex.Tests
                 Save(f);
                 Dialogs.AllAnswered();
                 Assert.Empty(new DortalixDbEntities().tblInvoiceMasters);
+                Ui.Ctl<TextEdit>(f, "TxtItemAmount").Text = "";
+                Ui.Ctl<CheckEdit>(f, "ChkAmountIncludeTax").Checked = true;
             });
         }
 
@@ -472,6 +476,34 @@ namespace BriraVex.Tests
                 SalesInvoice e = Ui.Show(new SalesInvoice { PkVal = 40001 });
                 Assert.Equal("INV-40000", No(e).Text);
                 Assert.Equal(1, Ui.Ctl<DataGridView>(e, "DgvItemDetails").Rows.Count);
+                Dialogs.AllAnswered();
+            });
+        }
+
+        [Fact]
+        public void LineInEditKeepsItsRowAfterADeleteAndEndsWithTheSave()
+        {
+            Ui.Run(() =>
+            {
+                QuotationTests.Masters();
+                SalesInvoice f = NewInvoice("Credit");
+                Customer(f, 1);
+                QuotationTests.AddItem(f, 1, "1");
+                QuotationTests.AddItem(f, 2, "1");
+                DataGridView g = Ui.Ctl<DataGridView>(f, "DgvItemDetails");
+                g.CurrentCell = g.Rows[1].Cells["IItemName"];
+                Ui.Raise(g, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, 1));
+                g.CurrentCell = g.Rows[0].Cells["IItemName"];
+                Dialogs.Message("Are You sure want to delete item ?", DialogResult.Yes);
+                Ui.Raise(g, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                QuotationTests.AddItem(f, 2, "2");
+                Assert.Equal(1, g.Rows.Count);
+                Assert.Equal(2360m, QuotationTests.Total(f));
+
+                Ui.Raise(g, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, 0));
+                Save(f);
+                QuotationTests.AddItem(f, 1, "1");
+                Assert.Equal(105m, QuotationTests.Total(f));
                 Dialogs.AllAnswered();
             });
         }
