@@ -64,7 +64,7 @@ namespace BriraVex
                         editTblQuotationMaster.isDiscountAfterTax = isDiscountAfterTax;
 
 
-                        editTblQuotationMaster.UserId = 1;
+                        editTblQuotationMaster.UserId = Convert.ToInt32(CommanSettings.gUserId);
 
                         // Unlike the insert path, these tags are stored without Trim, so the same
                         // flag can be saved with different spacing depending on whether the
@@ -245,7 +245,7 @@ namespace BriraVex
                         TblQuotationMaster.isDiscountTotalLevel = isDiscountTotalLevel;
                         TblQuotationMaster.isDiscountBeforeTax = isDiscountBeforeTax;
                         TblQuotationMaster.isDiscountAfterTax = isDiscountAfterTax;
-                        TblQuotationMaster.UserId = 1;
+                        TblQuotationMaster.UserId = Convert.ToInt32(CommanSettings.gUserId);
 
                         TblQuotationMaster.IsCustomerNote = txtCustomerNotes.Tag.ToString().Trim();
                         TblQuotationMaster.IsTermsAndConditions = txtTermsAndConditions.Tag.ToString().Trim();
