@@ -30,10 +30,9 @@ namespace BriraVex
             lreportform.Dispose();
             if (lreportform.DialogResult != DialogResult.OK) return ldtbl;
             DortalixBillingDataModel.DortalixDbEntities lContext = new DortalixBillingDataModel.DortalixDbEntities();
-            System.Data.Objects.ObjectSet<DortalixBillingDataModel.tblInvoiceMaster> abc = lContext.tblInvoiceMasters;
             // Loads every invoice row; only those of the chosen days (both whole), customer and book
             // are converted to a DataTable, an empty customer or book meaning all.
-            List<DortalixBillingDataModel.tblInvoiceMaster> lInvoiceMaster = abc.Select(c => c).ToList();
+            List<DortalixBillingDataModel.tblInvoiceMaster> lInvoiceMaster = lContext.tblInvoiceMasters.ToList();
             lContext.Dispose();
             DateTime ldFromDate = Convert.ToDateTime(GetReportParameter("@Date_FromDate"));
             DateTime ldToDate = Convert.ToDateTime(GetReportParameter("@Date_ToDate"));

@@ -62,11 +62,11 @@ namespace BriraVex
                         // For a grouped tax, every member tax is applied to the full item amount
                         // and not compounded. Rows are inserted at index 1, so processing in
                         // descending SrNo leaves the lowest SrNo at the top.
-                        var Objvar = db.TaxesGroupDetails.OrderByDescending(c => c.SrNo).Where(c => c.MainTaxId == (int?)ltaxcode).ToList();
+                        var Objvar = db.TaxesGroupDetails.OrderByDescending(c => c.SrNo).Where(c => c.MainTaxId == ltaxcode).ToList();
 
                         foreach (var objvar in Objvar)
                         {
-                            var Objvar1 = db.TaxesMsts.Where(c => (int?)c.TaxId == objvar.ReferenceTaxId).FirstOrDefault();
+                            var Objvar1 = db.TaxesMsts.Where(c => c.TaxId == objvar.ReferenceTaxId).FirstOrDefault();
                             ldTaxper = Convert.ToDecimal(Objvar1.TaxPer);
                             ldTaxAmount = decimal.Round(((ldItemAmount * ldTaxper) / 100), 2);
                             CalculateBillAmountExtend(Objvar1.TaxId, ldTaxAmount, Objvar1.TaxName, ldTaxper);
@@ -259,7 +259,6 @@ namespace BriraVex
             // when it was saved; the typed name, kept as the prompt, gives way to the prompt again.
             if (sledCustomerName.EditValue == null && sledCustomerName.Text.ToLower() != "Select Customer".ToLower())
             {
-                string lsrCustomerBarCode = sledCustomerName.Text;
                 CustomerEntry objFrm = new CustomerEntry();
                 objFrm.txtCustomerName.Text = sledCustomerName.Text;
                 objFrm.txtCustomerName.ReadOnly = true;
@@ -277,8 +276,8 @@ namespace BriraVex
 
             if (sledCustomerName.EditValue == null) return;
 
-            var lPrimaryKeyValue = new { lcustomerid = Convert.ToInt32(sledCustomerName.EditValue) };
-            var Obj = db.CustomerMsts.Where(c => c.CustomerId == lPrimaryKeyValue.lcustomerid).FirstOrDefault();
+            int lcustomerid = Convert.ToInt32(sledCustomerName.EditValue);
+            var Obj = db.CustomerMsts.Where(c => c.CustomerId == lcustomerid).FirstOrDefault();
             txtCustomerAddress.Text = Obj.Address;
 
 
@@ -291,7 +290,7 @@ namespace BriraVex
             // Only receipts with ExcessAmount above zero count as advance balance. The extra zero
             // and empty columns give the shape used by the advance-detail grid.
             var objJoin4 =( from p in db.tblReceiptMasters
-                           where p.CustomerId == lPrimaryKeyValue.lcustomerid && p.ExcessAmount > 0
+                           where p.CustomerId == lcustomerid && p.ExcessAmount > 0
                            select new
                            {
                                ReceiptMasterId = p.ReceiptId,
@@ -348,13 +347,13 @@ namespace BriraVex
         {
             if (ChkAmountIncludeTax.Checked)
             {
-                var lPrimaryKeyValue = new { ltaxcode = Convert.ToInt32(ledTaxName.EditValue) };
+                int ltaxcode = Convert.ToInt32(ledTaxName.EditValue);
                 // An empty amount counts as 0, so nothing is taken out of it.
                 decimal ldAmount = TxtItemAmount.Text == "" ? 0 : Convert.ToDecimal(TxtItemAmount.Text);
                 // A zero amount or no selected tax leaves the Tag unchanged.
-                if (ldAmount != 0 && lPrimaryKeyValue.ltaxcode > 0)
+                if (ldAmount != 0 && ltaxcode > 0)
                 {
-                    var Obj = db.TaxesMsts.Where(c => c.TaxId == lPrimaryKeyValue.ltaxcode);
+                    var Obj = db.TaxesMsts.Where(c => c.TaxId == ltaxcode);
                     if (Obj != null)
                     {
                         var Objvar = Obj.FirstOrDefault();

@@ -1168,8 +1168,8 @@ namespace BriraVex
             this.KeyPreview = true;
             this.Name = "SalesInvoice";
             this.Text = "Sales Invoice";
-            this.Load += new System.EventHandler(this.SalesQuotation_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SalesQuotation_KeyDown);
+            this.Load += new System.EventHandler(this.SalesInvoice_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SalesInvoice_KeyDown);
             this.panelHead.ResumeLayout(false);
             this.panelHead.PerformLayout();
             this.panel1.ResumeLayout(false);

@@ -69,7 +69,7 @@ namespace BriraVex
                     objqmst.SalePersonId = Convert.ToInt16(sledSalesPerson.EditValue);
                     objqmst.CustomerNote = txtCustomerNotes.Text;
                     objqmst.TermsAndConditions = txtTermsAndConditions.Text;
-                    objqmst.EntryDate = Convert.ToDateTime(DateTime.Now.Date); ;
+                    objqmst.EntryDate = DateTime.Now.Date;
                     objqmst.EntryTime = DateTime.Now.ToShortTimeString();
                     objqmst.isDiscountItemLevel = isDiscountItemLevel;
                     objqmst.isDiscountTotalLevel = isDiscountTotalLevel;
@@ -83,7 +83,7 @@ namespace BriraVex
                     objqmst.SeriesMode = pBtnNumberSettings.Tag.ToString();
                     // mQuotationId is 0 when the invoice was not raised from a quotation, so this
                     // reference is 0 in that case.
-                    objqmst.Ref_QuotationId = Convert.ToInt32(mQuotationId);
+                    objqmst.Ref_QuotationId = mQuotationId;
                     // A new invoice starts as fully unpaid: nothing received and the whole bill
                     // due. The cash-receipt and advance-adjustment sections below may change these
                     // three fields.
@@ -106,7 +106,7 @@ namespace BriraVex
                         for (int i = 0; i <= DgvItemDetails.Rows.Count - 1; i++)
                         {
                             var ObjSubDetails = new tblInvoiceDetail();
-                            ObjSubDetails.InvoiceMasterId = Convert.ToInt32(objqmst.InvoiceId);
+                            ObjSubDetails.InvoiceMasterId = objqmst.InvoiceId;
                             ObjSubDetails.Date = dtpDate.DateTime;
                             ObjSubDetails.SrNo = Convert.ToInt16(DgvItemDetails.Rows[i].Cells["iSrNo"].Value.ToString());
                             ObjSubDetails.ItemId = Convert.ToInt32(DgvItemDetails.Rows[i].Cells["IItemCode"].Value.ToString());
@@ -142,7 +142,7 @@ namespace BriraVex
                         for (int i = 0; i <= DgvCalculationDetail.Rows.Count - 1; i++)
                         {
                             var ObjAdditionDeduction = new tblInvoiceTaxesSummary();
-                            ObjAdditionDeduction.InvoiceMasterId = Convert.ToInt32(objqmst.InvoiceId);
+                            ObjAdditionDeduction.InvoiceMasterId = objqmst.InvoiceId;
                             // Summary lines are numbered from 1 in grid order. For example, the
                             // third grid row gets TaxSummarySrNo 3.
                             ObjAdditionDeduction.TaxSummarySrNo = i + 1;
@@ -169,7 +169,7 @@ namespace BriraVex
                         tblQuotationMaster quotationMst = ObjQuotMAster.FirstOrDefault();
                         if (quotationMst != null)
                         {
-                            quotationMst.Ref_InvoiceId = Convert.ToInt32(objqmst.InvoiceId);
+                            quotationMst.Ref_InvoiceId = objqmst.InvoiceId;
                             quotationMst.Status = "Invoiced";
                             ObjDb.SaveChanges();
                         }
@@ -202,8 +202,8 @@ namespace BriraVex
                         }
                         var ObjReceiptMst = new tblReceiptMaster();
                         ObjReceiptMst.ReceiptNumber = lNewRecpNo;
-                        ObjReceiptMst.CustomerId = Convert.ToInt16(0);
-                        ObjReceiptMst.ReceiveById = Convert.ToInt16(1);
+                        ObjReceiptMst.CustomerId = 0;
+                        ObjReceiptMst.ReceiveById = 1;
                         ObjReceiptMst.ReceiveDate = Convert.ToDateTime(dtpDate.EditValue);
                         ObjReceiptMst.Amount = Convert.ToDecimal(LblBillAmount.Text);
                         ObjReceiptMst.ReferenceNo = txtReferenceNo.Text;
@@ -223,17 +223,17 @@ namespace BriraVex
                         if (ObjReceiptMst.ReceiptId > 0)
                         {
                             var ObjReceiptDtl = new tblReceiptDetail();
-                            ObjReceiptDtl.ReceiptMasterId = Convert.ToInt32(ObjReceiptMst.ReceiptId);
+                            ObjReceiptDtl.ReceiptMasterId = ObjReceiptMst.ReceiptId;
                             ObjReceiptDtl.SrNo = 1;
                             ObjReceiptDtl.InvoiceNo = txtQuotationNo.Text;
-                            ObjReceiptDtl.InvoiceId = Convert.ToInt32(objqmst.InvoiceId);
+                            ObjReceiptDtl.InvoiceId = objqmst.InvoiceId;
                             ObjReceiptDtl.InvoiceDate = Convert.ToDateTime(dtpDate.EditValue);
                             ObjReceiptDtl.BillAmount = Convert.ToDecimal(LblBillAmount.Text);
-                            ObjReceiptDtl.ReceivedAmount = Convert.ToDecimal(0);
-                            ObjReceiptDtl.DueAmount = Convert.ToDecimal(0);
+                            ObjReceiptDtl.ReceivedAmount = 0;
+                            ObjReceiptDtl.DueAmount = 0;
                             ObjReceiptDtl.ReceiveAmount = Convert.ToDecimal(LblBillAmount.Text);
-                            ObjReceiptDtl.DiscountAmount = Convert.ToDecimal(0);
-                            ObjReceiptDtl.BalanceAmount = Convert.ToDecimal(0);
+                            ObjReceiptDtl.DiscountAmount = 0;
+                            ObjReceiptDtl.BalanceAmount = 0;
                             ObjReceiptDtl.EntryModule = this.Name;
                             ObjReceiptDtl.EntryModuleMode = "CashReceipt";
 
@@ -244,8 +244,8 @@ namespace BriraVex
                             // updated here only after the receipt exists, so that ReceiptId can
                             // point at it.
                             objqmst.ReceivedAmount = Convert.ToDecimal(LblBillAmount.Text);
-                            objqmst.DueAmount = Convert.ToDecimal(0);
-                            objqmst.ReceiptId = Convert.ToInt32(ObjReceiptMst.ReceiptId);
+                            objqmst.DueAmount = 0;
+                            objqmst.ReceiptId = ObjReceiptMst.ReceiptId;
                             objqmst.ReceiveStatus = "Received";
 
                             ObjDb.SaveChanges();
@@ -282,7 +282,7 @@ namespace BriraVex
 
                                     if (amt <= Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[i].Cells["ReceiveAmount"].Value))
                                     {
-                                        DgvReceiptAdvanceDetail.Rows[i].Cells["ReceiveAmount"].Value = Convert.ToDecimal(amt);
+                                        DgvReceiptAdvanceDetail.Rows[i].Cells["ReceiveAmount"].Value = amt;
                                     }
 
                                     if (i == 0)
@@ -342,7 +342,7 @@ namespace BriraVex
                                 {
                                     InvMaster.ReceivedAmount = (InvMaster.ReceivedAmount == null ? 0 : InvMaster.ReceivedAmount) + Convert.ToDecimal(DgvReceiptAdvanceDetail.Rows[Row].Cells["ReceiveAmount"].Value);
                                     InvMaster.DueAmount = InvMaster.BillAmount - InvMaster.ReceivedAmount;
-                                    InvMaster.ReceiptId = Convert.ToInt32(lReceiptId);
+                                    InvMaster.ReceiptId = lReceiptId;
 
                                     // Any amount still due gives "Received Partially". Zero or
                                     // less gives "Received".

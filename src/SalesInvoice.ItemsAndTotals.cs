@@ -128,9 +128,9 @@ namespace BriraVex
                 DgvItemDetails.Rows[itmindx].Cells["INetAmount"].Value = Convert.ToDecimal(TxtItemAmount.Text).ToString("0.00");
                 // The per-quantity values divide by the quantity, so a zero quantity throws
                 // DivideByZeroException here.
-                DgvItemDetails.Rows[itmindx].Cells["IDiscountBeforeTaxAmtPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
-                DgvItemDetails.Rows[itmindx].Cells["IAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(TxtItemAmount.Tag) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
-                DgvItemDetails.Rows[itmindx].Cells["INetAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(TxtItemAmount.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[itmindx].Cells["IDiscountBeforeTaxAmtPerQty"].Value = (Convert.ToDecimal(txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[itmindx].Cells["IAmountPerQty"].Value = (Convert.ToDecimal(TxtItemAmount.Tag) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[itmindx].Cells["INetAmountPerQty"].Value = (Convert.ToDecimal(TxtItemAmount.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
                 // The flag and Tag are reset so that the next add creates a new row instead of
                 // overwriting this one.
                 lItmEditFlg = false;
@@ -160,9 +160,9 @@ namespace BriraVex
                 DgvItemDetails.Rows[itmindx].Cells["INetAmount"].Value = Convert.ToDecimal(TxtItemAmount.Text).ToString("0.00");
 
 
-                DgvItemDetails.Rows[itmindx].Cells["IDiscountBeforeTaxAmtPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
-                DgvItemDetails.Rows[itmindx].Cells["IAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(TxtItemAmount.Tag) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
-                DgvItemDetails.Rows[itmindx].Cells["INetAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(TxtItemAmount.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[itmindx].Cells["IDiscountBeforeTaxAmtPerQty"].Value = (Convert.ToDecimal(txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[itmindx].Cells["IAmountPerQty"].Value = (Convert.ToDecimal(TxtItemAmount.Tag) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[itmindx].Cells["INetAmountPerQty"].Value = (Convert.ToDecimal(TxtItemAmount.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
             }
 
             // The bill totals are recalculated after every add or edit so that the totals grid
@@ -373,7 +373,7 @@ namespace BriraVex
             sledItemName.ClosePopup();
         }
 
-        void SalesQuotation_KeyDown(object sender, KeyEventArgs e)
+        void SalesInvoice_KeyDown(object sender, KeyEventArgs e)
         {
             // Ctrl+S saves and F2 moves focus to the totals grid.
             if (e.KeyCode == Keys.S && Control.ModifierKeys == Keys.Control)
@@ -494,7 +494,7 @@ namespace BriraVex
                 DgvCalculationDetail.Rows[DgvCalculationDetail.Rows.Count - 2].Cells["lblAmount"].Value = 0;
                 decimal dActAmt = Convert.ToDecimal(LblBillAmount.Text);
                 decimal dRoundAmt = decimal.Round(Convert.ToDecimal(LblBillAmount.Text));
-                decimal dRoundoff = Convert.ToDecimal(dRoundAmt) - dActAmt;
+                decimal dRoundoff = dRoundAmt - dActAmt;
                 DgvCalculationDetail.Rows[DgvCalculationDetail.Rows.Count - 2].Cells["lblAmount"].Value = dRoundoff.ToString("0.00");
                 DgvCalculationDetail.Rows[DgvCalculationDetail.Rows.Count - 1].Cells["lblAmount"].Value = dRoundAmt.ToString("0.00");
                 LblBillAmount.Text = dRoundAmt.ToString("0.00");

@@ -28,8 +28,7 @@ namespace BriraVex
                 // old one is released.
                 db.Dispose();
                 db = new DortalixDbEntities();
-                tblInvoiceMaster pSalesInvoiceMaster = new tblInvoiceMaster();
-                pSalesInvoiceMaster = db.tblInvoiceMasters.Where(c => c.InvoiceId == s_Invid).FirstOrDefault();
+                tblInvoiceMaster pSalesInvoiceMaster = db.tblInvoiceMasters.Where(c => c.InvoiceId == s_Invid).FirstOrDefault();
                 // An unknown invoice id does nothing, with no message shown.
                 if (pSalesInvoiceMaster == null) { return; }
                 String TranNo = pSalesInvoiceMaster.InvoiceNo;
@@ -38,26 +37,26 @@ namespace BriraVex
 
                 // The template file is the configured default template name plus ".frxr" under the
                 // report folder.
-                XtraReport ReportViewer = DevExpress.XtraReports.UI.XtraReport.FromFile(mReportPath + CommanSettings.gDefaultInvoiceTemplate + ".frxr", true);
-                ReportPrintTool pReportPrintTool = new ReportPrintTool(ReportViewer);
+                XtraReport pReport = DevExpress.XtraReports.UI.XtraReport.FromFile(mReportPath + CommanSettings.gDefaultInvoiceTemplate + ".frxr", true);
+                ReportPrintTool pReportPrintTool = new ReportPrintTool(pReport);
 
-                CmFun.XtraReportPageSizeAndOrientationSet(ReportViewer, CommanSettings.gDefaultInvoiceTemplatePageSize, CommanSettings.gDefaultInvoiceTemplatePageOrientation);
+                CmFun.XtraReportPageSizeAndOrientationSet(pReport, CommanSettings.gDefaultInvoiceTemplatePageSize, CommanSettings.gDefaultInvoiceTemplatePageOrientation);
 
-                ReportViewer.Parameters["InvNo"].Value = TranNo;
+                pReport.Parameters["InvNo"].Value = TranNo;
                 // Hiding the parameters stops the viewer from prompting the user for values
                 // already supplied.
-                ReportViewer.Parameters["InvNo"].Visible = false;
+                pReport.Parameters["InvNo"].Visible = false;
 
                 // Templates with only the invoice-number parameter skip the amount-in-words; a
                 // template with two or more parameters must define one named "ToWord", or this
                 // throws and the error is shown instead of the preview.
-                if (ReportViewer.Parameters.Count > 1)
+                if (pReport.Parameters.Count > 1)
                 {
-                    ReportViewer.Parameters["ToWord"].Value = CommonFunction.NumberToWord(Convert.ToDouble(pSalesInvoiceMaster.BillAmount));
-                    ReportViewer.Parameters["ToWord"].Visible = false;
+                    pReport.Parameters["ToWord"].Value = CommonFunction.NumberToWord(Convert.ToDouble(pSalesInvoiceMaster.BillAmount));
+                    pReport.Parameters["ToWord"].Visible = false;
                 }
 
-                pReportViewer.ReportViewer_Dx.DocumentSource = ReportViewer;
+                pReportViewer.ReportViewer_Dx.DocumentSource = pReport;
 
                 pReportViewer.mViewTransactionMdoe = "Invoice";
                 pReportViewer.ShowDialog();
@@ -74,23 +73,22 @@ namespace BriraVex
             {
                 db.Dispose();
                 db = new DortalixDbEntities();
-                tblInvoiceMaster pSalesInvoiceMaster = new tblInvoiceMaster();
-                pSalesInvoiceMaster = db.tblInvoiceMasters.Where(c => c.InvoiceId == s_Invid).FirstOrDefault();
+                tblInvoiceMaster pSalesInvoiceMaster = db.tblInvoiceMasters.Where(c => c.InvoiceId == s_Invid).FirstOrDefault();
                 if (pSalesInvoiceMaster == null) { return; }
                 String TranNo = pSalesInvoiceMaster.InvoiceNo;
 
-                XtraReport ReportViewer = DevExpress.XtraReports.UI.XtraReport.FromFile(mReportPath + CommanSettings.gDefaultInvoiceTemplate + ".frxr", true);
-                ReportPrintTool pReportPrintTool = new ReportPrintTool(ReportViewer);
+                XtraReport pReport = DevExpress.XtraReports.UI.XtraReport.FromFile(mReportPath + CommanSettings.gDefaultInvoiceTemplate + ".frxr", true);
+                ReportPrintTool pReportPrintTool = new ReportPrintTool(pReport);
 
-                CmFun.XtraReportPageSizeAndOrientationSet(ReportViewer, CommanSettings.gDefaultInvoiceTemplatePageSize, CommanSettings.gDefaultInvoiceTemplatePageOrientation);
+                CmFun.XtraReportPageSizeAndOrientationSet(pReport, CommanSettings.gDefaultInvoiceTemplatePageSize, CommanSettings.gDefaultInvoiceTemplatePageOrientation);
 
-                ReportViewer.Parameters["InvNo"].Value = TranNo;
-                ReportViewer.Parameters["InvNo"].Visible = false;
+                pReport.Parameters["InvNo"].Value = TranNo;
+                pReport.Parameters["InvNo"].Visible = false;
 
-                if (ReportViewer.Parameters.Count > 1)
+                if (pReport.Parameters.Count > 1)
                 {
-                    ReportViewer.Parameters["ToWord"].Value = CommonFunction.NumberToWord(Convert.ToDouble(pSalesInvoiceMaster.BillAmount));
-                    ReportViewer.Parameters["ToWord"].Visible = false;
+                    pReport.Parameters["ToWord"].Value = CommonFunction.NumberToWord(Convert.ToDouble(pSalesInvoiceMaster.BillAmount));
+                    pReport.Parameters["ToWord"].Visible = false;
                 }
 
                 string Printer = CommonFunction.GetDefaultPrinter();
@@ -137,7 +135,7 @@ namespace BriraVex
                     IQueryable<tblInvoiceMaster> query = entities.tblInvoiceMasters.Where(itm => itm.InvoiceId == PkVal);
                     // Assumes PkVal names an existing invoice; a missing row leaves Invoice null
                     // and the first assignment throws into the rollback path.
-                    tblInvoiceMaster Invoice = query.FirstOrDefault<tblInvoiceMaster>();
+                    tblInvoiceMaster Invoice = query.FirstOrDefault();
                     Invoice.InvoiceNo = txtQuotationNo.Text;
                     Invoice.InvoiceNumber = Convert.ToInt32(txtQuotationNo.Tag);
                     Invoice.InvoiceType = cmbInvoiceType.Text;
@@ -215,7 +213,7 @@ namespace BriraVex
                             tblInvoiceDetail pInvoiceDetail = new tblInvoiceDetail();
                             // Details link by PkVal rather than Invoice.InvoiceId; both hold the
                             // same key because the header was loaded by PkVal.
-                            pInvoiceDetail.InvoiceMasterId = Convert.ToInt32(PkVal);
+                            pInvoiceDetail.InvoiceMasterId = PkVal;
 
                             pInvoiceDetail.Date = dtpDate.DateTime;
                             // Each cell is read with Value.ToString(), so an empty cell in any of
@@ -269,7 +267,7 @@ namespace BriraVex
                         {
 
                             tblInvoiceTaxesSummary Invoicesummary = new tblInvoiceTaxesSummary();
-                            Invoicesummary.InvoiceMasterId = Convert.ToInt32(PkVal);
+                            Invoicesummary.InvoiceMasterId = PkVal;
                             // Serial numbers are renumbered from 1 in grid order, so the first
                             // summary row is 1 and the third is 3, whatever the old numbering was.
                             Invoicesummary.TaxSummarySrNo = i + 1;

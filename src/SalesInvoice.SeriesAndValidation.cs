@@ -33,7 +33,7 @@ namespace BriraVex
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("Kindly Select a Book.!"); CmbBook.Focus(); return false;
                 }
-                if (txtQuotationNo.Text.ToString().Trim() == "")
+                if (txtQuotationNo.Text.Trim() == "")
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("Kindly Enter a Quotation No.!");
                     txtQuotationNo.Focus();
@@ -120,7 +120,7 @@ namespace BriraVex
                     {
                         // Mode "A" means the number is generated. Any other mode clears the number
                         // and sets Tag 0 so the user types it.
-                        if (fill.NumberMode.ToString().Trim().ToLower() == "A".ToLower())
+                        if (fill.NumberMode.Trim().ToLower() == "A".ToLower())
                         {
                             pBtnNumberSettings.Tag = "A";
                             int indexvalue;
@@ -130,11 +130,10 @@ namespace BriraVex
                             // shows the message and leaves the number fields unchanged.
                             indexvalueL = Convert.ToInt64(fill.Number);
 
-                            ObjectSet<tblInvoiceMaster> tblInvoiceMasters = db.tblInvoiceMasters;
                             // Only automatically numbered invoices of this book count. The row
                             // with the highest InvoiceId is taken as the last one issued, not the
                             // row with the highest number.
-                            tblInvoiceMaster obinvoice = tblInvoiceMasters
+                            tblInvoiceMaster obinvoice = db.tblInvoiceMasters
                                                          .Where(n =>
                                                              (n.SeriesMode == "A") &&
                                                              (n.BookName == CmbBook.Text)
@@ -342,8 +341,7 @@ namespace BriraVex
                     // clear the entry.
                     if (PkVal <= 0)
                     {
-                        ObjectSet<tblInvoiceMaster> tblInvoiceMasters = db.tblInvoiceMasters;
-                        if (tblInvoiceMasters.Any(c => c.InvoiceNo == txtQuotationNo.Text.Trim()))
+                        if (db.tblInvoiceMasters.Any(c => c.InvoiceNo == txtQuotationNo.Text.Trim()))
                         { DevExpress.XtraEditors.XtraMessageBox.Show("Duplicate Invoice Number."); txtQuotationNo.Focus(); }
                     }
                 }

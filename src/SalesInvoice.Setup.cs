@@ -173,7 +173,7 @@ namespace BriraVex
                     DgvCalculationDetail.Rows[n].Cells["LblName"].Value = taxrow.FieldName;
                     DgvCalculationDetail.Rows[n].Cells["LblPer"].Value = taxrow.FieldPer;
                     DgvCalculationDetail.Rows[n].Cells["LblAmount"].Value = taxrow.FieldAmount;
-                    DgvCalculationDetail.Rows[n].Cells["LblTaxCode"].Value = taxrow.FieldCode.ToString().Trim();
+                    DgvCalculationDetail.Rows[n].Cells["LblTaxCode"].Value = taxrow.FieldCode.Trim();
                     if (taxrow.FieldCode.Trim() == "-1") lOtherFieldCount++;
                 }
                 // Called after both grids are filled so the extra button is placed using the final

@@ -164,7 +164,7 @@ namespace BriraVex
         /// find the grids and columns already set up. A positive PkVal wins over mQuotationId. With
         /// neither set, the form opens empty.
         /// </summary>
-        private void SalesQuotation_Load(object sender, EventArgs e)
+        private void SalesInvoice_Load(object sender, EventArgs e)
         {
             SetControls();
             SetCalculationGrid();
@@ -192,7 +192,7 @@ namespace BriraVex
                 // the message, so the form stays partly filled and no item lines are loaded.
                 tblInvoiceMaster im = (from c in db.tblInvoiceMasters
                                        where c.InvoiceId == this.PkVal
-                                       select c).Single<tblInvoiceMaster>();
+                                       select c).Single();
 
                 #region "Edit Mode keys against Invoice no and numb"
 
@@ -326,31 +326,31 @@ namespace BriraVex
 
                 // There is no order clause, so lines appear in whatever order the store returns
                 // them, not by SrNo.
-                List<tblInvoiceDetail> lst = (from c in db.tblInvoiceDetails where c.InvoiceMasterId == this.PkVal select c).ToList<tblInvoiceDetail>();
+                List<tblInvoiceDetail> lst = (from c in db.tblInvoiceDetails where c.InvoiceMasterId == this.PkVal select c).ToList();
 
                 foreach (var ob in lst)
                 {
                     // Each line runs two Single lookups. A missing item or tax throws, and lines
                     // already added stay in the grid while the rest are skipped.
-                    ItemMst im1 = (from i in db.ItemMsts where i.ItemId == ob.ItemId select i).Single<ItemMst>();
-                    TaxesMst tm = (from t in db.TaxesMsts where t.TaxId == ob.TaxId select t).Single<TaxesMst>();
+                    ItemMst im1 = (from i in db.ItemMsts where i.ItemId == ob.ItemId select i).Single();
+                    TaxesMst tm = (from t in db.TaxesMsts where t.TaxId == ob.TaxId select t).Single();
                     // The item grid is not cleared first, so rows are appended to whatever it
                     // already holds.
                     int jj = DgvItemDetails.Rows.Add();
 
                     // The item name and tax name come from the current master records, while
                     // rates, discounts and amounts come from the saved line.
-                    DgvItemDetails.Rows[jj].Cells["ISrNo"].Value = (object)ob.SrNo;
-                    DgvItemDetails.Rows[jj].Cells["IItemCode"].Value = (object)ob.ItemId;
-                    DgvItemDetails.Rows[jj].Cells["IItemName"].Value = (object)im1.ItemName;
-                    DgvItemDetails.Rows[jj].Cells["IItemDesc"].Value = (object)ob.Description;
+                    DgvItemDetails.Rows[jj].Cells["ISrNo"].Value = ob.SrNo;
+                    DgvItemDetails.Rows[jj].Cells["IItemCode"].Value = ob.ItemId;
+                    DgvItemDetails.Rows[jj].Cells["IItemName"].Value = im1.ItemName;
+                    DgvItemDetails.Rows[jj].Cells["IItemDesc"].Value = ob.Description;
                     DgvItemDetails.Rows[jj].Cells["IQty"].Value = Convert.ToDecimal(ob.Qty);
                     DgvItemDetails.Rows[jj].Cells["IRate"].Value = Convert.ToDecimal(ob.Rate);
-                    DgvItemDetails.Rows[jj].Cells["IUnit"].Value = (object)ob.Unit;
+                    DgvItemDetails.Rows[jj].Cells["IUnit"].Value = ob.Unit;
                     DgvItemDetails.Rows[jj].Cells["IDiscountBeforeTaxPer"].Value = Convert.ToDecimal(ob.BeforeTaxDiscountPer);
                     DgvItemDetails.Rows[jj].Cells["IDiscountBeforeTaxAmt"].Value = Convert.ToDecimal(ob.BeforeTaxDiscountAmount);
-                    DgvItemDetails.Rows[jj].Cells["ITaxName"].Value = (object)tm.TaxName;
-                    DgvItemDetails.Rows[jj].Cells["ITaxCode"].Value = (object)(ob.TaxId);
+                    DgvItemDetails.Rows[jj].Cells["ITaxName"].Value = tm.TaxName;
+                    DgvItemDetails.Rows[jj].Cells["ITaxCode"].Value = ob.TaxId;
                     DgvItemDetails.Rows[jj].Cells["IDiscountAfterTaxPer"].Value = Convert.ToDecimal(ob.AfterTaxDiscountPer);
                     DgvItemDetails.Rows[jj].Cells["IDiscountAfterTaxAmt"].Value = Convert.ToDecimal(ob.AfterTaxDiscountAmount);
                     // The stored flag goes through Int16 before bool, so any nonzero value reads
@@ -368,7 +368,7 @@ namespace BriraVex
                 }
 
                 // The tax summary is read back exactly as saved, not recalculated from the lines.
-                List<tblInvoiceTaxesSummary> lstTaxsummary = (from c in db.tblInvoiceTaxesSummaries where c.InvoiceMasterId == this.PkVal select c).ToList<tblInvoiceTaxesSummary>();
+                List<tblInvoiceTaxesSummary> lstTaxsummary = (from c in db.tblInvoiceTaxesSummaries where c.InvoiceMasterId == this.PkVal select c).ToList();
                 // The calculation grid is cleared first because SetCalculationGrid has already
                 // filled it during load. Without this, the saved summary would be added after the
                 // default rows.
@@ -376,12 +376,11 @@ namespace BriraVex
                 foreach (tblInvoiceTaxesSummary ob1 in lstTaxsummary)
                 {
                     int j = DgvCalculationDetail.Rows.Add();
-                    DgvCalculationDetail.Rows[j].Cells["LblName"].Value = (object)ob1.FieldName;
-                    DgvCalculationDetail.Rows[j].Cells["LblPer"].Value = (object)ob1.FieldPer;
-                    DgvCalculationDetail.Rows[j].Cells["LblAmount"].Value = (object)ob1.FieldAmount;
-                    // FieldCode is converted with ToString before trimming, so a null code throws
-                    // here and stops the rest of the summary rows.
-                    DgvCalculationDetail.Rows[j].Cells["LblTaxCode"].Value = (object)ob1.FieldCode.ToString().Trim();
+                    DgvCalculationDetail.Rows[j].Cells["LblName"].Value = ob1.FieldName;
+                    DgvCalculationDetail.Rows[j].Cells["LblPer"].Value = ob1.FieldPer;
+                    DgvCalculationDetail.Rows[j].Cells["LblAmount"].Value = ob1.FieldAmount;
+                    // A null FieldCode throws here and stops the rest of the summary rows.
+                    DgvCalculationDetail.Rows[j].Cells["LblTaxCode"].Value = ob1.FieldCode.Trim();
                     if (ob1.FieldCode.Trim() == "-1") lOtherFieldCount++;
                 }
                 // This runs only after both grids are filled, so the button placement uses the

@@ -290,7 +290,6 @@ namespace BriraVex
             // form with the typed name filled in and locked.
             if (sledCustomerName.EditValue == null && sledCustomerName.Text.ToLower()!="Select Customer".ToLower())
             {
-                string ldText = sledCustomerName.Text;
                 CustomerEntry ldForm = new CustomerEntry();
                 ldForm.txtCustomerName.Text = sledCustomerName.Text;
                 ldForm.txtCustomerName.ReadOnly = true;
@@ -302,7 +301,7 @@ namespace BriraVex
                 sledCustomerName.Properties.NullText = "Select Customer";
                 int? ldcustomerid = db.CustomerMsts.Max(p => (int?)p.CustomerId);
                 if (ldForm.DialogResult == DialogResult.OK)
-                    sledCustomerName.EditValue = ldcustomerid; ;
+                    sledCustomerName.EditValue = ldcustomerid;
                 sledCustomerName.Focus();
                 ldForm.Dispose();
             }

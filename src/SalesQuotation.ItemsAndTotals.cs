@@ -315,9 +315,9 @@ namespace BriraVex
                 DgvItemDetails.Rows[iRowNo].Cells["INetAmount"].Value = Convert.ToDecimal(TxtItemAmount.Text).ToString("0.00");
                 // Dividing by a quantity of zero throws DivideByZeroException. Per-quantity values
                 // are rounded to two decimals only when formatted as text.
-                DgvItemDetails.Rows[iRowNo].Cells["IDiscountBeforeTaxAmtPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
-                DgvItemDetails.Rows[iRowNo].Cells["IAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(TxtItemAmount.Tag) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
-                DgvItemDetails.Rows[iRowNo].Cells["INetAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(TxtItemAmount.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[iRowNo].Cells["IDiscountBeforeTaxAmtPerQty"].Value = (Convert.ToDecimal(txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[iRowNo].Cells["IAmountPerQty"].Value = (Convert.ToDecimal(TxtItemAmount.Tag) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[iRowNo].Cells["INetAmountPerQty"].Value = (Convert.ToDecimal(TxtItemAmount.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
 
 
 
@@ -352,10 +352,10 @@ namespace BriraVex
                 DgvItemDetails.Rows[iRowNo].Cells["IAmtIncludeTax"].Value = ChkAmountIncludeTax.CheckState;
                 DgvItemDetails.Rows[iRowNo].Cells["IAmount"].Value = Convert.ToDecimal(TxtItemAmount.Tag).ToString("0.00");
                 DgvItemDetails.Rows[iRowNo].Cells["INetAmount"].Value = Convert.ToDecimal(TxtItemAmount.Text).ToString("0.00");
-                DgvItemDetails.Rows[iRowNo].Cells["IDiscountBeforeTaxAmtPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[iRowNo].Cells["IDiscountBeforeTaxAmtPerQty"].Value = (Convert.ToDecimal(txtDiscountAmtBeforetax.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
 
-                DgvItemDetails.Rows[iRowNo].Cells["IAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(TxtItemAmount.Tag) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
-                DgvItemDetails.Rows[iRowNo].Cells["INetAmountPerQty"].Value = Convert.ToDecimal(Convert.ToDecimal(TxtItemAmount.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[iRowNo].Cells["IAmountPerQty"].Value = (Convert.ToDecimal(TxtItemAmount.Tag) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
+                DgvItemDetails.Rows[iRowNo].Cells["INetAmountPerQty"].Value = (Convert.ToDecimal(TxtItemAmount.Text) / Convert.ToDecimal(txtQty.Text)).ToString("0.00");
 
             }
 
@@ -761,7 +761,7 @@ namespace BriraVex
                 roundamt = decimal.Round(Convert.ToDecimal(LblBillAmount.Text));
 
                 decimal roundoffTotalamt;
-                roundoffTotalamt = Convert.ToDecimal(roundamt) - tofaixamt;
+                roundoffTotalamt = roundamt - tofaixamt;
 
                 DgvCalculationDetail.Rows[DgvCalculationDetail.Rows.Count - 2].Cells["lblAmount"].Value = roundoffTotalamt.ToString("0.00");
                 DgvCalculationDetail.Rows[DgvCalculationDetail.Rows.Count - 1].Cells["lblAmount"].Value = roundamt.ToString("0.00");

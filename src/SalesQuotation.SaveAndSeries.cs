@@ -357,7 +357,7 @@ namespace BriraVex
         /// </summary>
         private bool ValidateEntry()
         {
-            if (txtQuotationNo.Text.ToString().Trim() == "")
+            if (txtQuotationNo.Text.Trim() == "")
             { XtraMessageBox.Show("Kindly Enter a Quotation No.!"); return false; }
             else if (sledCustomerName.EditValue == null)
             { XtraMessageBox.Show("Kindly select a customer name!"); return false; }
@@ -412,7 +412,7 @@ namespace BriraVex
                 DortalixDbEntities DbContext = new DortalixDbEntities();
                 foreach (SerialMst itm in DbContext.SerialMsts.Where(c => c.TransactionMode == mTransactionType))
                 {
-                    if (itm.NumberMode.ToString().Trim().ToLower() == "A".ToLower())
+                    if (itm.NumberMode.Trim().ToLower() == "A".ToLower())
                     {
                         pBtnNumberSettings.Tag = "A";
                         // The series start must be numeric or Convert throws and the catch shows

@@ -298,8 +298,8 @@ namespace BriraVex
                     DgvCalculationDetail.Rows[i].Cells["LblName"].Value = objQuotationSummary.FieldName;
                     DgvCalculationDetail.Rows[i].Cells["LblPer"].Value = objQuotationSummary.FieldPer;
                     DgvCalculationDetail.Rows[i].Cells["LblAmount"].Value = objQuotationSummary.FieldAmount;
-                    // A null FieldCode throws here. ToString is called on the value before Trim.
-                    DgvCalculationDetail.Rows[i].Cells["LblTaxCode"].Value = objQuotationSummary.FieldCode.ToString().Trim();
+                    // A null FieldCode throws here.
+                    DgvCalculationDetail.Rows[i].Cells["LblTaxCode"].Value = objQuotationSummary.FieldCode.Trim();
                     if (objQuotationSummary.FieldCode.Trim() == "-1") lOtherFieldCount++;
                 }
 
