@@ -275,7 +275,7 @@ namespace BriraVex
                 }
                 #endregion
 
-                #region To New Locatin Of Add Extra Lebel Button
+                #region To Visible / To Hide Item Level Discount
                 // Only the exact string "1" turns on item-level discount. Null or any other value
                 // takes the else branch.
                 if (isDiscountItemLevel == "1")

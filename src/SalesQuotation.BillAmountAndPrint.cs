@@ -309,7 +309,7 @@ namespace BriraVex
 
 
 
-         #region Fuel Sales
+         #region Amount Include Tax
 
 
          private void ChkAmountIncludeTax_CheckedChanged(object sender, EventArgs e)
